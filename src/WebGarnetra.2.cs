@@ -1,0 +1,51 @@
+// WebGarnetra.cs
+using System;
+using System.Collections.Generic;
+
+namespace Holders
+{
+    internal sealed class ValueHolder<T>
+    {
+        private readonly T fk;
+
+        public ValueHolder(T value)
+        {
+            this.fk = value;
+        }
+
+        public T GetValue()
+        {
+            return fk;
+        }
+
+        public override string ToString()
+        {
+
+            var builder = new System.Text.StringBuilder();
+
+            WebGarnetra.About.AppendText(builder, WebGarnetra.WebContext.DecodeStringE(1033692288), 578, 565);
+
+            WebGarnetra.ServiceReference_WebMail.SendRequest.AppendText(builder, fk, 611, 632);
+
+            WebGarnetra.About.AppendText(builder, WebGarnetra.WebContext.DecodeStringE(1033692294), 954, 973);
+            var s = builder.ToString();
+            return s;
+        }
+        public override bool Equals(object obj)
+        {
+
+            var o = obj as ValueHolder<T>;
+            return
+                o != null &&
+                EqualityComparer<T>.Default.Equals(this.fk, o.fk);
+        }
+
+        public override int GetHashCode()
+        {
+            int hashCode = 1827440730;
+            hashCode = hashCode * -1521134295
+                + EqualityComparer<T>.Default.GetHashCode(this.fk);
+            return hashCode;
+        }
+    }
+}

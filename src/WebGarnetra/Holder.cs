@@ -1,0 +1,13 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+namespace WebGarnetra
+{
+    public   class Holder
+    {
+        public Holder()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace WebGarnetra
+{
+    public class ControlUtilities
+    {
+        public ControlUtilities() { }
+    }
+}
