@@ -66,6 +66,9 @@ namespace System.Windows.Interop
         /// <summary>Answers the next MessageBox.Show returns (OK when empty).</summary>
         public static Queue<MessageBoxResult> Answers { get; } = new Queue<MessageBoxResult>();
 
+        /// <summary>Files the next OpenFileDialog returns (none: the dialog is cancelled).</summary>
+        public static Queue<FileInfo[]> Files { get; } = new Queue<FileInfo[]>();
+
         /// <summary>Where MessageBox and other plug-in output is printed.</summary>
         public static TextWriter Output { get; set; } = Console.Out;
 
@@ -77,6 +80,7 @@ namespace System.Windows.Interop
         {
             Windows.Clear();
             Answers.Clear();
+            Files.Clear();
             var dispatcher = Dispatcher.Install();
             Application app = null;
             dispatcher.Invoke(() =>
