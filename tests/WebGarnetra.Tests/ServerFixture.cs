@@ -1,3 +1,4 @@
+using Xunit;
 using Microsoft.AspNetCore.Builder;
 using WebGarnetra.Web;
 
