@@ -17,7 +17,7 @@ public sealed class ServerFixture : IDisposable
             "--Port=0", "--DataFolder=" + Path.Combine(Folder, "data"), "--UploadFolder=" + Path.Combine(Folder, "files"),
             "--MailDropFolder=" + Path.Combine(Folder, "mail"),
         });
-        App.Start();
+        App.StartAsync().Wait();
         Url = App.Urls.First().TrimEnd('/') + "/";
     }
 
