@@ -89,6 +89,8 @@ show [NAME]              print an element (text, content, items, selection, visi
                     dispatcher.Invoke(() => MainFrame.Navigate(new Uri(name, UriKind.RelativeOrAbsolute)));
                     return;
             }
+            if (!new[] { "click", "press", "type", "select", "check" }.Contains(verb))
+                throw new InvalidOperationException("unknown command; the commands are:\n" + Help);
             object element = Element(name);
             if (element is Control control && !control.IsEnabled) throw new InvalidOperationException(name + " is disabled");
             switch (verb)
@@ -98,7 +100,6 @@ show [NAME]              print an element (text, content, items, selection, visi
                 case "type": dispatcher.Invoke(() => Set(element, element.GetType().GetProperty("Password") != null ? "Password" : "Text", rest)); break;
                 case "select": dispatcher.Invoke(() => Set(element, "SelectedIndex", int.Parse(rest))); break;
                 case "check": dispatcher.Invoke(() => Set(element, "IsChecked", (bool?)(rest != "false"))); break;
-                default: throw new InvalidOperationException("unknown command; the commands are:\n" + Help);
             }
         }
 
