@@ -1,6 +1,8 @@
 // Stand-in for Silverlight 5's element tree and basic controls: plain objects with properties, events and the tree; no drawing.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Markup;
 using System.Windows.Navigation;
@@ -36,6 +38,16 @@ namespace System.Windows
     public abstract class UIElement : DependencyObject
     {
         public Visibility Visibility { get; set; }
+        public System.Windows.Media.Projection Projection { get; set; }
+
+        public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonDown;
+        public event System.Windows.Input.MouseEventHandler MouseEnter;
+
+        protected virtual void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            e.OriginalSource = this;
+            MouseLeftButtonDown?.Invoke(this, e);
+        }
     }
 
     public abstract class FrameworkElement : UIElement
@@ -58,6 +70,33 @@ namespace System.Windows
                     return fe.NameScope.TryGetValue(name, out object found) ? found : null;
             }
             return null;
+        }
+
+        internal FrameworkElement NameScopeRoot()
+        {
+            FrameworkElement e = this;
+            while (e.NameScope == null && e.Parent is FrameworkElement parent) e = parent;
+            return e;
+        }
+
+        /// <summary>The elements below this one: children, content, child and items.</summary>
+        internal IEnumerable<object> Descendants()
+        {
+            IEnumerable<object> children = this switch
+            {
+                Panel panel => panel.Children,
+                ContentControl control => new[] { control.Content },
+                UserControl control => new[] { control.Content },
+                Border border => new[] { border.Child },
+                ItemsControl items => items.Items,
+                _ => Enumerable.Empty<object>(),
+            };
+            foreach (object child in children.Where(c => c != null))
+            {
+                yield return child;
+                if (child is FrameworkElement element)
+                    foreach (object below in element.Descendants()) yield return below;
+            }
         }
 
         internal static void Adopt(FrameworkElement parent, object child)
@@ -93,6 +132,8 @@ namespace System.Windows.Controls
     public abstract class Control : FrameworkElement
     {
         public bool IsEnabled { get; set; } = true;
+        public System.Windows.Media.Brush Foreground { get; set; }
+        public bool Focus() => true;
     }
 
     [ContentProperty("Content")]
@@ -132,12 +173,34 @@ namespace System.Windows.Controls
     public sealed class TextBlock : FrameworkElement
     {
         public string Text { get; set; } = "";
+        public double FontSize { get; set; } = 11;
+        public TextAlignment TextAlignment { get; set; }
+        public System.Windows.Media.Brush Foreground { get; set; }
     }
 
     public class TextBox : Control
     {
-        public string Text { get; set; } = "";
+        private string _text = "";
+        private int _selectionStart, _selectionLength;
+
+        public string Text { get => _text; set { _text = value ?? ""; _selectionStart = _selectionLength = 0; } }
         public bool IsReadOnly { get; set; }
+
+        public string SelectedText
+        {
+            get => _text.Substring(_selectionStart, _selectionLength);
+            set
+            {
+                _text = _text.Remove(_selectionStart, _selectionLength).Insert(_selectionStart, value ?? "");
+                _selectionLength = (value ?? "").Length;
+            }
+        }
+
+        public void SelectAll()
+        {
+            _selectionStart = 0;
+            _selectionLength = _text.Length;
+        }
     }
 
     public class Button : System.Windows.Controls.Primitives.ButtonBase { }

@@ -98,10 +98,17 @@ show [NAME]              print an element (text, content, items, selection, visi
                 case "click": dispatcher.Invoke(() => Call(element, "OnClick")); break;
                 case "press": dispatcher.Invoke(() => Call(element, "OnMouseLeftButtonDown")); break;
                 case "type": dispatcher.Invoke(() => Set(element, element.GetType().GetProperty("Password") != null ? "Password" : "Text", rest)); break;
+                case "select" when element is TreeView tree:
+                    dispatcher.Invoke(() => TreeItems(tree).ElementAt(int.Parse(rest)).IsSelected = true);
+                    break;
                 case "select": dispatcher.Invoke(() => Set(element, "SelectedIndex", int.Parse(rest))); break;
                 case "check": dispatcher.Invoke(() => Set(element, "IsChecked", (bool?)(rest != "false"))); break;
             }
         }
+
+        // A tree's items, depth first: what `select TREE INDEX` counts.
+        private static IEnumerable<TreeViewItem> TreeItems(ItemsControl parent) =>
+            parent.Items.OfType<TreeViewItem>().SelectMany(item => TreeItems(item).Prepend(item));
 
         private object Element(string name) => (name == null ? null : Find(name)) ?? throw new InvalidOperationException("no element named " + name);
 
