@@ -9,7 +9,7 @@ using WebMail.Web;
 
 namespace WebGarnetra
 {
-    public sealed class WebContext : WebContextBase
+    public sealed partial class WebContext : WebContextBase
     {
         public WebContext()
         {
