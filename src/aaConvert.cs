@@ -7,7 +7,7 @@ using System.Windows.Resources;
 
 namespace WebGarnetra
 {
-    public class aaConvert : System.Windows.Data.IValueConverter
+    public partial class aaConvert : System.Windows.Data.IValueConverter
     {
 
         #region IValueConverter 成员
