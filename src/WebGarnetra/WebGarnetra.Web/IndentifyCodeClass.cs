@@ -29,7 +29,7 @@ namespace WebGarnetra
                 {
                     _random = new Random(i * _k * unchecked((int)(DateTime.Now.Ticks)));
                 }
-                int _next = _random.Next(61);
+                int _next = _random.Next(10);
                 if (_k == _next)
                 {
                     _return = CreateIndentifyCode(count);
