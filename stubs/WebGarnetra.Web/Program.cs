@@ -19,7 +19,8 @@ public static class Server
         var settings = builder.Configuration.Get<ServerSettings>() ?? new ServerSettings();
         builder.WebHost.UseUrls($"http://127.0.0.1:{settings.Port}");
         builder.Services.AddSingleton(settings);
-        return builder.Build();
+        builder.Services.AddWebServices();
+        return builder.Build().MapWebServices();
     }
 
     public static void Main(string[] args) => Build(args).Run();
