@@ -29,6 +29,8 @@ namespace WebGarnetra.ServiceReference1
         public UploadRequest(UploadRequestBody Body) { this.Body = Body; }
 
         public static string ExtractSubstring(string text, int start, int length, int a, int b) { return text.Substring(start, length); }
+
+        public static void SetItemsSource(System.Windows.Controls.DataGrid grid, System.Collections.IEnumerable source, int a, int b) { grid.ItemsSource = source; }
     }
 
     [DataContract(Namespace = "http://tempuri.org/")]

@@ -22,6 +22,8 @@ namespace WebGarnetra.ServiceReference_WebMail
         public SendRequest(SendRequestBody Body) { this.Body = Body; }
 
         public static void AppendText(StringBuilder builder, object value, int a, int b) { builder.Append(value); }
+
+        public static void SetFontSize(TextBlock block, double size, int a, int b) { block.FontSize = size; }
     }
 
     [DataContract(Namespace = "http://tempuri.org/")]
@@ -64,6 +66,8 @@ namespace WebGarnetra.ServiceReference_WebMail
         [DataMember(Order = 0)] public bool SendResult;
 
         public static string[] SplitText(string text, char[] separators, int a, int b) { return text.Split(separators); }
+
+        public static ItemCollection GetItemCollection(ItemsControl control, int a, int b) { return control.Items; }
     }
 
     [MessageContract(IsWrapped = false)]
@@ -186,6 +190,10 @@ namespace WebGarnetra.ServiceReference_WebMail
             : this(new BasicHttpBinding(), new EndpointAddress(new Uri(Application.Current.Host.Source, "../WebMailService.asmx"))) { }
 
         public WebMailServiceSoapClient(Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress) { }
+
+        public static int GetSelectedIndex(System.Windows.Controls.Primitives.Selector selector, int a, int b) { return selector.SelectedIndex; }
+
+        public static FileInfo GetSelectedFile(OpenFileDialog dialog, int a, int b) { return dialog.File; }
 
         public event EventHandler<SendCompletedEventArgs> SendCompleted;
 
