@@ -138,6 +138,14 @@ namespace System.Windows.Controls
     {
         public string Text { get; set; } = "";
         public bool IsReadOnly { get; set; }
+
+        /// <summary>Nothing is selected and the caret is at the end: setting the selection's text inserts it there.</summary>
+        public string SelectedText { get => ""; set => Text += value; }
+    }
+
+    public class PasswordBox : Control
+    {
+        public string Password { get; set; } = "";
     }
 
     public class Button : System.Windows.Controls.Primitives.ButtonBase { }

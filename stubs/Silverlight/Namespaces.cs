@@ -5,4 +5,3 @@ namespace System.Windows.Media.Effects { internal static class Placeholder { } }
 namespace System.Windows.Resources { internal static class Placeholder { } }
 namespace System.Windows.Documents { internal static class Placeholder { } }
 namespace System.Windows.Browser { internal static class Placeholder { } }
-namespace System.ServiceModel.DomainServices.Client.ApplicationServices { internal static class Placeholder { } }
