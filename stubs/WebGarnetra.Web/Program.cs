@@ -19,7 +19,9 @@ public static class Server
         var settings = builder.Configuration.Get<ServerSettings>() ?? new ServerSettings();
         builder.WebHost.UseUrls($"http://127.0.0.1:{settings.Port}");
         builder.Services.AddSingleton(settings);
-        return builder.Build();
+        var app = builder.Build();
+        ZxbgDomainService.Map(app);
+        return app;
     }
 
     public static void Main(string[] args) => Build(args).Run();
