@@ -11,7 +11,7 @@ namespace WebMail.Web {
     /// <summary>
     /// 符合 ZxbgDomainService 域操作的域环境。
     /// </summary>
-    public sealed class ZxbgDomainContext : DomainContext {
+    public sealed partial class ZxbgDomainContext : DomainContext {
 
         /// <summary>
         /// 初始化 <see cref="ZxbgDomainContext"/> 类的新实例。
@@ -268,7 +268,7 @@ namespace WebMail.Web {
         /// <summary>
         /// 作为客户端 ZxbgDomainContext 上下文中的实体类型的容器。无法继承此类。
         /// </summary>
-        internal sealed class ZxbgEntityContainer : EntityContainer {
+        internal sealed partial class ZxbgEntityContainer : EntityContainer {
             
             public ZxbgEntityContainer() {
                 this.CreateEntitySet<NewsItem>(EntitySetOperations.All);

@@ -80,9 +80,9 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._iD != value)) {
-                    this.ValidateProperty("ID", value);
+                    this.ValidateProperty("Id", value);
                     this._iD = value;
-                    this.RaisePropertyChanged("ID");
+                    this.RaisePropertyChanged("Id");
                 }
             }
         }
@@ -94,10 +94,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._jssj != value)) {
-                    this.RaiseDataMemberChanging("jssj");
-                    this.ValidateProperty("jssj", value);
+                    this.RaiseDataMemberChanging("EndTime");
+                    this.ValidateProperty("EndTime", value);
                     this._jssj = value;
-                    this.RaiseDataMemberChanged("jssj");
+                    this.RaiseDataMemberChanged("EndTime");
                 }
             }
         }
@@ -109,10 +109,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._kssj != value)) {
-                    this.RaiseDataMemberChanging("kssj");
-                    this.ValidateProperty("kssj", value);
+                    this.RaiseDataMemberChanging("StartTime");
+                    this.ValidateProperty("StartTime", value);
                     this._kssj = value;
-                    this.RaiseDataMemberChanged("kssj");
+                    this.RaiseDataMemberChanged("StartTime");
                 }
             }
         }
@@ -124,10 +124,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._mout != value)) {
-                    this.RaiseDataMemberChanging("mout");
-                    this.ValidateProperty("mout", value);
+                    this.RaiseDataMemberChanging("Output");
+                    this.ValidateProperty("Output", value);
                     this._mout = value;
-                    this.RaiseDataMemberChanged("mout");
+                    this.RaiseDataMemberChanged("Output");
                 }
             }
         }
@@ -154,10 +154,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._mt != value)) {
-                    this.RaiseDataMemberChanging("mt");
-                    this.ValidateProperty("mt", value);
+                    this.RaiseDataMemberChanging("Mode");
+                    this.ValidateProperty("Mode", value);
                     this._mt = value;
-                    this.RaiseDataMemberChanged("mt");
+                    this.RaiseDataMemberChanged("Mode");
                 }
             }
         }
@@ -169,10 +169,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._my != value)) {
-                    this.RaiseDataMemberChanging("my");
-                    this.ValidateProperty("my", value);
+                    this.RaiseDataMemberChanging("Level");
+                    this.ValidateProperty("Level", value);
                     this._my = value;
-                    this.RaiseDataMemberChanged("my");
+                    this.RaiseDataMemberChanged("Level");
                 }
             }
         }
@@ -200,10 +200,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._yhm != value)) {
-                    this.RaiseDataMemberChanging("yhm");
-                    this.ValidateProperty("yhm", value);
+                    this.RaiseDataMemberChanging("UserName");
+                    this.ValidateProperty("UserName", value);
                     this._yhm = value;
-                    this.RaiseDataMemberChanged("yhm");
+                    this.RaiseDataMemberChanged("UserName");
                 }
             }
         }
@@ -215,10 +215,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._ze != value)) {
-                    this.RaiseDataMemberChanging("ze");
-                    this.ValidateProperty("ze", value);
+                    this.RaiseDataMemberChanging("Sequence");
+                    this.ValidateProperty("Sequence", value);
                     this._ze = value;
-                    this.RaiseDataMemberChanged("ze");
+                    this.RaiseDataMemberChanged("Sequence");
                 }
             }
         }
@@ -230,10 +230,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._zl != value)) {
-                    this.RaiseDataMemberChanging("zl");
-                    this.ValidateProperty("zl", value);
+                    this.RaiseDataMemberChanging("Category");
+                    this.ValidateProperty("Category", value);
                     this._zl = value;
-                    this.RaiseDataMemberChanged("zl");
+                    this.RaiseDataMemberChanged("Category");
                 }
             }
         }
@@ -245,10 +245,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._zr != value)) {
-                    this.RaiseDataMemberChanging("zr");
-                    this.ValidateProperty("zr", value);
+                    this.RaiseDataMemberChanging("Rank");
+                    this.ValidateProperty("Rank", value);
                     this._zr = value;
-                    this.RaiseDataMemberChanged("zr");
+                    this.RaiseDataMemberChanged("Rank");
                 }
             }
         }
@@ -260,10 +260,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._zs != value)) {
-                    this.RaiseDataMemberChanging("zs");
-                    this.ValidateProperty("zs", value);
+                    this.RaiseDataMemberChanging("Size");
+                    this.ValidateProperty("Size", value);
                     this._zs = value;
-                    this.RaiseDataMemberChanged("zs");
+                    this.RaiseDataMemberChanged("Size");
                 }
             }
         }
@@ -275,10 +275,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._zsh != value)) {
-                    this.RaiseDataMemberChanging("zsh");
-                    this.ValidateProperty("zsh", value);
+                    this.RaiseDataMemberChanging("Visibility");
+                    this.ValidateProperty("Visibility", value);
                     this._zsh = value;
-                    this.RaiseDataMemberChanged("zsh");
+                    this.RaiseDataMemberChanged("Visibility");
                 }
             }
         }
@@ -290,10 +290,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._zw != value)) {
-                    this.RaiseDataMemberChanging("zw");
-                    this.ValidateProperty("zw", value);
+                    this.RaiseDataMemberChanging("Weight");
+                    this.ValidateProperty("Weight", value);
                     this._zw = value;
-                    this.RaiseDataMemberChanged("zw");
+                    this.RaiseDataMemberChanged("Weight");
                 }
             }
         }
@@ -305,10 +305,10 @@ namespace WebMail.Web {
             }
             set {
                 if ((this._zy != value)) {
-                    this.RaiseDataMemberChanging("zy");
-                    this.ValidateProperty("zy", value);
+                    this.RaiseDataMemberChanging("Year");
+                    this.ValidateProperty("Year", value);
                     this._zy = value;
-                    this.RaiseDataMemberChanged("zy");
+                    this.RaiseDataMemberChanged("Year");
                 }
             }
         }
