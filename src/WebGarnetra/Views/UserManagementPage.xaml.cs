@@ -15,6 +15,7 @@ using WebGarnetra;
 using WebGarnetra.ServiceReference1;
 using WebGarnetra.ServiceReference2;
 using WebGarnetra.ServiceReference_WebMail;
+using UserProfile = WebMail.Web.UserProfile;
 namespace WebMail.Views
 {
     public partial class UserManagementPage : Page
@@ -47,6 +48,8 @@ namespace WebMail.Views
             Uint = INC.CreateIndentifyCode(4);
             INC.CreatImage(Uint, CaptchaImage, 150, 30);
             INC.CreatImage(Uint, ExtraImage, 150, 30);
+            cz.PropertyChanged += new PropertyChangedEventHandler(Permissions_PropertyChanged);
+            cz.PropertyChanged += new PropertyChangedEventHandler(Users_PropertyChanged);
             this.cz.Load<UserProfile>(this.cz.GetYhsQuery());
             this.cz.Load<UserPermission>(this.cz.GetYhqxesQuery());
             this.cz.Load<NewsItem>(this.cz.GetBmsQuery()).Completed += new EventHandler(loadOperation_Completed);//运行时候，加载科室数据
@@ -97,18 +100,18 @@ namespace WebMail.Views
                 }
                 //设置部门树控件
                 this.DepartmentTree.Items.Clear();
-                IEnumerable<string> bms = from p in this.cz.Departments select p.Title;
+                IEnumerable<string> bms = from p in this.cz.Departments select p.Author;
                 foreach (string bm in bms.Distinct())
                 {
                     TreeViewItem tb_Name = new TreeViewItem();
                     tb_Name.Header = bm;
-                    IEnumerable<string> bms2 = from p in this.cz.Departments where p.Title == bm && p.Content != null select p.Content;
+                    IEnumerable<string> bms2 = from p in this.cz.Departments where p.Author == bm && p.Title != null select p.Title;
                     foreach (string bm2 in bms2.Distinct())
                     {
                         TreeViewItem tbSubName = new TreeViewItem();
                         tbSubName.Header = bm2;
                         tb_Name.Items.Add(tbSubName);
-                        IEnumerable<string> bms3 = from p in this.cz.Departments where p.Title == bm && p.Content == bm2 && p.Author != null select p.Author;
+                        IEnumerable<string> bms3 = from p in this.cz.Departments where p.Author == bm && p.Title == bm2 && p.Content != null select p.Content;
                         foreach (string bm3 in bms3.Distinct())
                         {
                             TreeViewItem tbSubName2 = new TreeViewItem();
@@ -438,6 +441,9 @@ namespace WebMail.Views
         }
         private void RefreshButton_Click(object sender, RoutedEventArgs e)//添加文件
         {
+            OpenFileDialog ofd = new OpenFileDialog() { Multiselect = true };
+            if (ofd.ShowDialog() != true) return;
+            lstFiles = ofd.Files.Select(f => new FilesClass() { PropFileName = f }).ToList();
             UploadUrl = DateTime.Now.ToString(WebContext.DecodeStringE(1033692277)) + rd.Next(0, 1000000);
             UploadFiles(0);// 开始从第0个文件开始上传
         }
@@ -488,7 +494,7 @@ namespace WebMail.Views
             {
                 ShowErrorMessage(WebContext.DecodeStringE(1033692340));
             }
-            this.UploadProgressBar.Maximum = Uploadpgbvalue;
+            this.UploadProgressBar.Value = Uploadpgbvalue;
             if (Uploadpgbvalue == fs.Length)//文件传输完成
             {
                 wsc.UploadCompleted -= new EventHandler<UploadCompletedEventArgs>(wsc_UploadCompleted);
@@ -511,7 +517,6 @@ namespace WebMail.Views
                 if (lstFiles.Count > indexfile)
                 {
                     UploadFiles(indexfile);
-                    UploadChunk(WebContext.DecodeStringE(1033692167));
                 }
             }
             else
