@@ -9,7 +9,7 @@ using System.Windows.Media.Animation;
 
 namespace WebGarnetra
 {
-    public class UploadFileInfo
+    public partial class UploadFileInfo
     {
 
         private string _Name;

@@ -67,15 +67,17 @@ namespace System.Windows.Controls
         }
     }
 
+    /// <summary>Choosing a page (PageIndex) moves its PagedCollectionView there.</summary>
     public class DataPager : Control
     {
         public IEnumerable Source { get; set; }
+        public int PageIndex { get => (Source as Data.PagedCollectionView)?.PageIndex ?? 0; set => (Source as Data.PagedCollectionView)?.MoveToPage(value); }
     }
 }
 
 namespace System.Windows.Data
 {
-    /// <summary>Shows the first page (PageSize items; all when 0) of its source.</summary>
+    /// <summary>Shows one page (PageSize items; all when 0) of its source.</summary>
     public sealed class PagedCollectionView : IEnumerable
     {
         private readonly IEnumerable _source;
@@ -83,13 +85,21 @@ namespace System.Windows.Data
         public PagedCollectionView(IEnumerable source) { _source = source; }
 
         public int PageSize { get; set; }
+        public int PageIndex { get; private set; }
 
         public void Refresh() { }
+
+        public bool MoveToPage(int pageIndex)
+        {
+            if (pageIndex < 0 || pageIndex > 0 && pageIndex * PageSize >= _source.Cast<object>().Count()) return false;
+            PageIndex = pageIndex;
+            return true;
+        }
 
         public IEnumerator GetEnumerator()
         {
             IEnumerable<object> items = _source.Cast<object>();
-            return (PageSize == 0 ? items : items.Take(PageSize)).GetEnumerator();
+            return (PageSize == 0 ? items : items.Skip(PageIndex * PageSize).Take(PageSize)).GetEnumerator();
         }
     }
 }

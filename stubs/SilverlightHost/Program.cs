@@ -17,7 +17,7 @@ namespace PluginHost
     {
         private const string Help = @"click NAME               raise Click on the button (or menu item) named NAME
 type NAME TEXT           set Text of a TextBox, or Password of a PasswordBox
-select NAME INDEX        set SelectedIndex of a ComboBox, ListBox, TabControl or DataGrid
+select NAME INDEX        set SelectedIndex of a ComboBox, ListBox, TabControl or DataGrid, or the page of a DataPager
 check NAME [false]       set IsChecked of a RadioButton or CheckBox
 press NAME               raise MouseLeftButtonDown on the element named NAME
 navigate URI             what the browser's address bar does: navigate the main Frame (deep link)
@@ -101,6 +101,7 @@ show [NAME]              print an element (text, content, items, selection, visi
                 case "select" when element is TreeView tree:
                     dispatcher.Invoke(() => TreeItems(tree).ElementAt(int.Parse(rest)).IsSelected = true);
                     break;
+                case "select" when element is DataPager pager: dispatcher.Invoke(() => pager.PageIndex = int.Parse(rest)); break;
                 case "select": dispatcher.Invoke(() => Set(element, "SelectedIndex", int.Parse(rest))); break;
                 case "check": dispatcher.Invoke(() => Set(element, "IsChecked", (bool?)(rest != "false"))); break;
             }
@@ -159,7 +160,7 @@ show [NAME]              print an element (text, content, items, selection, visi
         private static string Describe(string name, object element)
         {
             var text = new List<string> { name + " (" + element.GetType().Name + ")" };
-            foreach (string property in new[] { "Text", "Password", "Content", "Header", "IsChecked", "SelectedIndex", "Source", "Visibility", "IsEnabled" })
+            foreach (string property in new[] { "Text", "Password", "Content", "Header", "IsChecked", "SelectedIndex", "PageIndex", "Source", "Visibility", "IsEnabled" })
             {
                 PropertyInfo info = element.GetType().GetProperty(property);
                 if (info == null || info.GetIndexParameters().Length > 0) continue;

@@ -12,6 +12,7 @@ using System.Windows.Data;
 using WebGarnetra;
 using WebGarnetra.ServiceReference_WebMail;
 using WebMail.Web;
+using UserProfile = WebMail.Web.UserProfile;
 using System.ServiceModel.DomainServices.Client;
 using System.Collections.ObjectModel;
 

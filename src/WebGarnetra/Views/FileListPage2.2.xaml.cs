@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using WebGarnetra;
 using WebMail.Web;
+using UserProfile = WebMail.Web.UserProfile;
 
 namespace WebMail.Views
 {
@@ -200,7 +201,7 @@ namespace WebMail.Views
                     {
                         records = domainContext.gyzyfbs.Where(filter.MatchesLbidOrFlms).OrderByDescending(GetSentFlagCache).ThenByDescending(GetSentDateCache);
                     }
-                    else if (partCount == 5)
+                    else if (partCount >= 5)
                     {
                         records = domainContext.gyzyfbs.Where(filter.MatchesLbidOrFlmsTwo).OrderByDescending(GetSentFlagShadow).ThenByDescending(GetSentDateShadow);
                     }
@@ -224,7 +225,7 @@ namespace WebMail.Views
                     {
                         records = domainContext.gyzyfbs.Where(filter.MatchesSjYearOrToken).OrderByDescending(GetSentFlagDraft).ThenByDescending(GetSentDateDraft);
                     }
-                    else if (partCount == 5)
+                    else if (partCount >= 5)
                     {
                         records = domainContext.gyzyfbs.Where(filter.MatchesLbidYearToken).OrderByDescending(GetSentFlagSaved).ThenByDescending(GetSentDateSaved);
                     }

@@ -9,7 +9,7 @@ namespace WebGarnetra
     /// <summary>
     /// 客户端的加解密设置。
     /// </summary>
-    public class CryptoHelper
+    public partial class CryptoHelper
     {
         public static string Encrypt(string input, string saltValue, string pwdValue)
         {

@@ -45,7 +45,7 @@ namespace WebGarnetra
             MenuItem mi = (MenuItem)sender;
             try
             {
-                ditui(mi.Header.ToString());
+                ditui(mi.Header.ToString().Trim());
             }
             catch (Exception )
             {

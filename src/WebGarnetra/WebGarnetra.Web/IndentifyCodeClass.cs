@@ -10,7 +10,7 @@ namespace WebGarnetra
     /// <summary>
     /// 生成验证码。
     /// </summary>
-    public class IndentifyCodeClass
+    public partial class IndentifyCodeClass
     {
         //随机种子
         private Random random = new Random(DateTime.Now.Millisecond);

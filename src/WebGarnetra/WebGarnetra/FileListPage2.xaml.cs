@@ -12,6 +12,7 @@ namespace WebMail.Views
     using WebGarnetra;
     using WebGarnetra.ServiceReference_WebMail;
     using WebMail.Web;
+    using UserProfile = WebMail.Web.UserProfile;
 
 
     public partial class FileListPage2 : Page
@@ -20,7 +21,7 @@ namespace WebMail.Views
         {
             try
             {
-                currentFolder = "文件正在加载......";
+                currentFolder = string.Empty;
                 ReportTitleText.Text = string.Empty;
                 data_sqsyyh.Clear();
                 data_sqsybm.Clear();
@@ -53,13 +54,13 @@ namespace WebMail.Views
 
 
 
-                bool SPZT = obuj.IsApproved.Value;
+                bool SPZT = obuj.IsApproved == true;
 
                 string shyh = obuj.ApproverName;
 
                 try
                 {
-                    if (shyh == null && shyh.Trim() == String.Empty)
+                    if (shyh == null || shyh.Trim() == String.Empty)
                     {
                         CountLabel.Text = "待审批";
                     }

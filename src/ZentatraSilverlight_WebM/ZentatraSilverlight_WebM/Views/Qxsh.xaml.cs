@@ -19,6 +19,7 @@ using System.ServiceModel.DomainServices.Client.ApplicationServices;
 
 using WebMail.Web;
 using WebGarnetra;
+using UserProfile = WebMail.Web.UserProfile;
 namespace WebMail.Views
 {
     public partial class FileListPage2 : Page
@@ -64,7 +65,7 @@ namespace WebMail.Views
             }
             catch
             {
-                MessageBox.Show("error", "出错了，请退出程序，重新执行该操作审核操作！", MessageBoxButton.OK);
+                MessageBox.Show("出错了，请退出程序，重新执行该操作审核操作！", "error", MessageBoxButton.OK);
             }
         }
 
