@@ -106,6 +106,13 @@ namespace System.Windows.Controls
     public class TabItem : ContentControl
     {
         public object Header { get; set; }
+
+        /// <summary>Pressing a tab selects it, then its MouseLeftButtonDown handlers run.</summary>
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            if (Parent is TabControl tabs) tabs.SelectedItem = this;
+            base.OnMouseLeftButtonDown(e);
+        }
     }
 
     public class TreeView : ItemsControl
@@ -144,6 +151,7 @@ namespace System.Windows.Controls
         }
     }
 
+    [ContentProperty("Child")]
     public sealed class Border : FrameworkElement
     {
         private UIElement _child;
@@ -242,7 +250,7 @@ namespace System.Windows.Controls.Primitives
 
         public object SelectedItem
         {
-            get => _selectedIndex >= 0 ? Items[_selectedIndex] : null;
+            get => _selectedIndex >= 0 && _selectedIndex < Items.Count ? Items[_selectedIndex] : null;
             set => Select(Items.IndexOf(value));
         }
 
