@@ -7,7 +7,7 @@ using System.Windows.Controls.Primitives;
 
 namespace WebGarnetra
 {
-    public class Converters
+    public partial class Converters
     {
         public Converters()
         { }

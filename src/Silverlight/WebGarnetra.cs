@@ -12,7 +12,7 @@ namespace WebMail.Web
     
     
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/WebGarnetra.Web")]
-    public sealed class NewsItem : Entity
+    public sealed partial class NewsItem : Entity
     {
         
         private string _Title;
@@ -302,7 +302,7 @@ namespace WebMail.Web
         }
     }
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/WebGarnetra.Web")]
-    public sealed class FileFolder : Entity
+    public sealed partial class FileFolder : Entity
     {
         
         private string _FolderName;

@@ -127,7 +127,7 @@ namespace WebMail.Views
 					sizeValue
 				});
 				filter.PipeValues = WebContext.DecodeStringB(946443804);
-				filter.Number = (int)((TextBlock)RecordCombo.SelectedItem).Tag;
+				filter.Number = (int)((TextBlock)RecordCombo.SelectedItem).DataContext;
 				foreach (string part in combined.Split(new char[] { '|' }))
 				{
 					if (part != WebContext.DecodeStringC(799788129))
@@ -147,7 +147,7 @@ namespace WebMail.Views
 						files = domainContext.gyzyfbs.Where(filter.ContainsThirdPart).OrderByDescending(GetReviewFlag2).ThenByDescending(GetSubmitTime3);
 					else if (partCount == 4)
 						files = domainContext.gyzyfbs.Where(filter.ContainsFourthPart).OrderByDescending(GetReviewFlag3).ThenByDescending(GetSubmitTime4);
-					else if (partCount == 5)
+					else if (partCount >= 5)
 						files = domainContext.gyzyfbs.Where(filter.ContainsFifthPart).OrderByDescending(GetReviewFlag4).ThenByDescending(GetSubmitTime5);
 				}
 				else
@@ -160,7 +160,7 @@ namespace WebMail.Views
 						files = domainContext.gyzyfbs.Where(filter.MatchesPrimaryRule).OrderByDescending(GetReviewFlag7).ThenByDescending(GetSubmitTime8);
 					else if (partCount == 4)
 						files = domainContext.gyzyfbs.Where(filter.MatchesSecondaryRule).OrderByDescending(GetReviewFlag8).ThenByDescending(GetSubmitTime9);
-					else if (partCount == 5)
+					else if (partCount >= 5)
 						files = domainContext.gyzyfbs.Where(filter.MatchesTertiaryRule).OrderByDescending(GetReviewFlag9).ThenByDescending(GetSubmitTime10);
 				}
 

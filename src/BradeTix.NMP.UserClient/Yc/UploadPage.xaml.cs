@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using WebMail.Web;
 using WebGarnetra;
 using WebGarnetra.ServiceReference_WebMail;
+using UserProfile = WebMail.Web.UserProfile;
 
 namespace WebMail.Views
 {

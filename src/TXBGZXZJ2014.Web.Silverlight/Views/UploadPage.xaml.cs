@@ -7,6 +7,7 @@ using WebGarnetra;
 using WebGarnetra.ServiceReference_WebMail;
 using WebGarnetra.Web.Content;
 using WebMail.Web;
+using ZxbgDomainContext = WebGarnetra.Web.Content.ZxbgDomainContext;
 
 namespace WebMail.Views
 {

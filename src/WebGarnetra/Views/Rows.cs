@@ -35,15 +35,15 @@ namespace WebMail.Views
     /// </summary>
     public class AttachmentRecord
     {
-    }
-
-    public class FileDetail : AttachmentRecord
-    {
         public string Name { get; set; }
         public string Type { get; set; }
         public string Note { get; set; }
         public string Tag { get; set; }
         public string Location { get; set; }
+    }
+
+    public class FileDetail : AttachmentRecord
+    {
     }
 
     /// <summary>

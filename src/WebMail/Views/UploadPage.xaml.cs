@@ -63,7 +63,7 @@ namespace WebMail.Views
         {
             try
             {
-                UserList.Clear();
+                DepartmentList.Clear();
                 IEnumerable<string> query = domainContext.Users.Select(GetBmSource).Distinct();
 
                 DepartmentInfo lm;

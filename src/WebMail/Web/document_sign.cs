@@ -7,7 +7,7 @@ namespace WebMail.Web {
     
     
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/WebGarnetra.Web")]
-    public sealed class FileCategory : Entity {
+    public sealed partial class FileCategory : Entity {
         
         private string _categoryName;
         

@@ -137,6 +137,7 @@ namespace WebMail.Views
                 MessageBox.Show(WebContext.DecodeStringC(799788062), WebContext.DecodeStringC(799788078), MessageBoxButton.OK);
                 InfoText.Text = WebContext.DecodeStringA(1598644806);
             }
+            mailClient.FileDeleteCompleted -= Webmail_FileDeleteCompleted_wjlb;
         }
 
         public void Webmail_FileDeleteCompleted_wjlb1(object sender, FileDeleteCompletedEventArgs e)
@@ -174,7 +175,7 @@ namespace WebMail.Views
         {
             DateTime now = WebGarnetra.Web.Content.ZxbgDomainContext.GetCurrentTime(365, 285);
             baseUrl = string.Concat(FileListPage2.FormatDate(ref now, WebContext.DecodeStringA(1598644849), 629, 526), UploadFileInfo.NextInRange(random, 0, 1000000, 129, 194));
-            UploadFileAt(0);
+            if (ChoosePendingFiles()) UploadFileAt(0);
         }
 
         private void UploadFileAt(int index)
@@ -298,7 +299,7 @@ namespace WebMail.Views
             {
                 Web.UserMessage.ShowMessageBox(WebContext.DecodeStringC(799788061), WebContext.DecodeStringC(799788078), MessageBoxButton.OK, 193, 240);
             }
-            Web.ZxbgDomainContext.ZxbgEntityContainer.SetRangeLimit(UploadProgressBar, bytesSent, 863, 838);
+            UploadProgressBar.Value = bytesSent;
             if (bytesSent == WebService1SoapClient.GetStreamLength(fileStream, 330, 262))
             {
                 uploadClient.UploadCompleted -= OnUploadCompleted;
@@ -308,7 +309,7 @@ namespace WebMail.Views
                 IsFileexcistResponseBody.SetTextBlockText(StatusText, WebContext.DecodeStringA(1598644854), 277, 308);
                 item = new TextBlock();
                 SendRequest.SetFontSize(item, 12.0, 897, 994);
-                IsFileexcistResponseBody.SetTextBlockText(item, deptCode, 365, 332);
+                IsFileexcistResponseBody.SetTextBlockText(item, currentFile.PropFileName.Name, 365, 332);
                 FileDeleteResponseBody.SetElementTag(item, currentFileName, 340, 354);
                 SendResponseBody.GetItemCollection(FileListBox, 49, 85).Add(item);
                 currentIndex++;
@@ -316,6 +317,7 @@ namespace WebMail.Views
                 bytesSent = 0.0;
                 if (pendingFiles.Count > currentIndex)
                 {
+                    baseUrl = DateTime.Now.ToString(WebContext.DecodeStringD(533876381)) + random.Next(0, 1000000);
                     UploadFileAt(currentIndex);
                 }
                 return;

@@ -13,6 +13,7 @@ using System.ServiceModel.DomainServices.Client.ApplicationServices;
 using WebGarnetra;
 using WebMail.Web;
 using WebGarnetra.ServiceReference_WebMail;
+using UserProfile = WebMail.Web.UserProfile;
 
 namespace WebMail.Views
 {
@@ -238,8 +239,55 @@ namespace WebMail.Views
             }
         }
 
+        //选择分类：按分类设置修改表单，列出本人在该分类下发布的资源
         private void HandleSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            try
+            {
+                FileFilter filter = new FileFilter();
+                filter.TargetId = (int)((TextBlock)GyflCombo.SelectedItem).DataContext;
+                FileCategory category = domainContext.gyfls.Where(filter.MatchesId).First();
+                string[] titles = category.CategoryName.Replace(WebContext.DecodeStringE(1033692201), WebContext.DecodeStringE(1033692173)).Trim().Split(' ');
+                string[] values = category.CategoryDescription.Split('|');
+                TextBlock[] labels = { historyLabel, historyFilterLabel, startLabel, endLabel, ownerLabel };
+                ComboBox[] combos = { ResultCombo, DistrictCombo, CityCombo, CounterCombo, TypeCombo };
+                TextBox[] boxes = { NameBox, NumberBox, AddressBox, PhoneBox, EmailBox };
+                for (int i = 0; i < labels.Length; i++)
+                {
+                    string options = i < values.Length ? values[i] : WebContext.DecodeStringE(1033692173);
+                    bool shown = i < titles.Length;
+                    labels[i].Text = shown ? titles[i] : WebContext.DecodeStringE(1033692222);
+                    labels[i].Visibility = shown ? Visibility.Visible : Visibility.Collapsed;
+                    combos[i].Visibility = shown && options != WebContext.DecodeStringE(1033692173) ? Visibility.Visible : Visibility.Collapsed;
+                    boxes[i].Visibility = shown && options == WebContext.DecodeStringE(1033692173) ? Visibility.Visible : Visibility.Collapsed;
+                    combos[i].Items.Clear();
+                    if (combos[i].Visibility == Visibility.Visible)
+                    {
+                        options = options.Replace(WebContext.DecodeStringE(1033692170), WebContext.DecodeStringE(1033692173)).Replace(WebContext.DecodeStringE(1033692172), WebContext.DecodeStringE(1033692173));
+                        options = options.Replace(WebContext.DecodeStringE(1033692175), WebContext.DecodeStringE(1033692173)).Replace(WebContext.DecodeStringE(1033692174), WebContext.DecodeStringE(1033692173));
+                        foreach (string option in options.Trim().Split(' '))
+                        {
+                            TextBlock item = new TextBlock();
+                            item.FontSize = 12;
+                            item.Text = option;
+                            combos[i].Items.Add(item);
+                        }
+                    }
+                }
+
+                SourceCombo.Items.Clear();
+                foreach (UploadedFile2 file in domainContext.gyzyfbs.Where(filter.MatchesTarget).OrderByDescending(GetSubmitTime))
+                {
+                    TextBlock item = new TextBlock();
+                    item.FontSize = 12;
+                    item.Text = file.FileDescription.Replace(WebContext.DecodeStringE(1033692201), WebContext.DecodeStringE(1033692171)) + WebContext.DecodeStringE(1033692201) + file.UploadTime;
+                    item.Tag = file.ID;
+                    SourceCombo.Items.Add(item);
+                }
+            }
+            catch
+            {
+            }
         }
     }
 }

@@ -67,7 +67,7 @@ namespace WebMail.Views
         {
             try
             {
-                UserList.Clear();
+                DepartmentList.Clear();
                 IEnumerable<string> strList;
                 strList = domainContext.Users.Select(GetBmValue).Distinct();
                 foreach (string s in strList)

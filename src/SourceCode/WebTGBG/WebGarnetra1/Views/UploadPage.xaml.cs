@@ -22,7 +22,7 @@ namespace WebMail.Views
                 MessageBox.Show(WebContext.DecodeStringB(946443818), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
             }
 
-            ZxbgDomainContext.ZxbgEntityContainer.SetRangeLimit(LoadProgress, bytesSent, 460, 469);
+            LoadProgress.Value = bytesSent;
             if (bytesSent == fileStream.Length)
             {
                 uploadClient.UploadCompleted -= new EventHandler<WebGarnetra.ServiceReference1.UploadCompletedEventArgs>(OnUploadCompleted2);
@@ -34,7 +34,7 @@ namespace WebMail.Views
 
                 TextBlock tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = deptCode;
+                tb.Text = currentFile.PropFileName.Name;
                 tb.Tag = currentFileName;
                 FileList.Items.Add(tb);
 
@@ -45,6 +45,7 @@ namespace WebMail.Views
                 {
                     return;
                 }
+                baseUrl = DateTime.Now.ToString(WebContext.DecodeStringD(533876381)) + random.Next(0, 1000000);
                 UploadServerFileAt(currentIndex);
             }
 

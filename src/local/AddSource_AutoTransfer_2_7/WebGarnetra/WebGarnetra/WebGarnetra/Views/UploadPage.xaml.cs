@@ -255,7 +255,7 @@ namespace WebMail.Views
         private void OnGenerateNameClick(object sender, RoutedEventArgs e)
         {
             baseUrl = DateTime.Now.ToString(WebContext.DecodeStringD(533876381)) + random.Next(0, 1000000);
-            UploadServerFileAt(0);
+            if (ChoosePendingFiles()) UploadServerFileAt(0);
         }
     }
 }

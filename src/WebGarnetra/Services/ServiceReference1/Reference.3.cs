@@ -1,0 +1,20 @@
+namespace WebMail.Web
+{
+    public sealed partial class UserMessage
+    {
+        internal static void SetFileFilter(System.Windows.Controls.OpenFileDialog dialog, string filter, int key1, int key2)
+        {
+            dialog.Filter = filter;
+        }
+
+        internal static void SetMaxMessageSize(System.ServiceModel.Channels.HttpTransportBindingElement transport, long size, int key1, int key2)
+        {
+            transport.MaxReceivedMessageSize = size;
+        }
+
+        internal static System.Windows.MessageBoxResult ShowMessageBox(string text, string caption, System.Windows.MessageBoxButton button, int key1, int key2)
+        {
+            return System.Windows.MessageBox.Show(text, caption, button);
+        }
+    }
+}

@@ -1,0 +1,143 @@
+namespace WebMail.Views
+{
+    public partial class UploadPage
+    {
+        private bool _contentLoaded;
+
+        public void InitializeComponent()
+        {
+            if (_contentLoaded)
+            {
+                return;
+            }
+            _contentLoaded = true;
+            System.Windows.Application.LoadComponent(this, new System.Uri("/WebGarnetra;component/Views/Ggwj.xaml", System.UriKind.Relative));
+            this.mainGrid = (System.Windows.Controls.Grid)this.FindName("mainGrid");
+            this.MainTabs = (System.Windows.Controls.TabControl)this.FindName("MainTabs");
+            this.uploadTab = (System.Windows.Controls.TabItem)this.FindName("uploadTab");
+            this.CategoryBox = (System.Windows.Controls.ComboBox)this.FindName("CategoryBox");
+            this.ButtonPanel = (System.Windows.Controls.StackPanel)this.FindName("ButtonPanel");
+            this.uploadTypeLabel = (System.Windows.Controls.TextBlock)this.FindName("uploadTypeLabel");
+            this.departmentCombo = (System.Windows.Controls.ComboBox)this.FindName("departmentCombo");
+            this.departmentLabel = (System.Windows.Controls.TextBlock)this.FindName("departmentLabel");
+            this.categoryCombo = (System.Windows.Controls.ComboBox)this.FindName("categoryCombo");
+            this.categoryLabel = (System.Windows.Controls.TextBlock)this.FindName("categoryLabel");
+            this.yearCombo = (System.Windows.Controls.ComboBox)this.FindName("yearCombo");
+            this.yearLabel = (System.Windows.Controls.TextBlock)this.FindName("yearLabel");
+            this.stageCombo = (System.Windows.Controls.ComboBox)this.FindName("stageCombo");
+            this.stageLabel = (System.Windows.Controls.TextBlock)this.FindName("stageLabel");
+            this.statusCombo = (System.Windows.Controls.ComboBox)this.FindName("statusCombo");
+            this.titleTextBox = (System.Windows.Controls.TextBox)this.FindName("titleTextBox");
+            this.codeTextBox = (System.Windows.Controls.TextBox)this.FindName("codeTextBox");
+            this.nameTextBox = (System.Windows.Controls.TextBox)this.FindName("nameTextBox");
+            this.numberTextBox = (System.Windows.Controls.TextBox)this.FindName("numberTextBox");
+            this.remarkTextBox = (System.Windows.Controls.TextBox)this.FindName("remarkTextBox");
+            this.UploadProgressBar = (System.Windows.Controls.ProgressBar)this.FindName("UploadProgressBar");
+            this.UploadButton = (System.Windows.Controls.Button)this.FindName("UploadButton");
+            this.DeleteButton = (System.Windows.Controls.Button)this.FindName("DeleteButton");
+            this.cancelButton = (System.Windows.Controls.Button)this.FindName("cancelButton");
+            this.progressLabel = (System.Windows.Controls.TextBlock)this.FindName("progressLabel");
+            this.statusLabel = (System.Windows.Controls.TextBlock)this.FindName("statusLabel");
+            this.StatusText = (System.Windows.Controls.TextBlock)this.FindName("StatusText");
+            this.fileInfoLabel = (System.Windows.Controls.TextBlock)this.FindName("fileInfoLabel");
+            this.FileListBox = (System.Windows.Controls.ListBox)this.FindName("FileListBox");
+            this.removeFileButton = (System.Windows.Controls.Button)this.FindName("removeFileButton");
+            this.InfoText = (System.Windows.Controls.TextBlock)this.FindName("InfoText");
+            this.secondaryTabControl = (System.Windows.Controls.TabControl)this.FindName("secondaryTabControl");
+            this.listTab = (System.Windows.Controls.TabItem)this.FindName("listTab");
+            this.filterBorder = (System.Windows.Controls.Border)this.FindName("filterBorder");
+            this.DepartmentComboBox = (System.Windows.Controls.ComboBox)this.FindName("DepartmentComboBox");
+            this.searchButton = (System.Windows.Controls.Button)this.FindName("searchButton");
+            this.SelectedDepartmentRadio = (System.Windows.Controls.RadioButton)this.FindName("SelectedDepartmentRadio");
+            this.UnselectedDepartmentRadio = (System.Windows.Controls.RadioButton)this.FindName("UnselectedDepartmentRadio");
+            this.DepartmentGrid = (System.Windows.Controls.DataGrid)this.FindName("DepartmentGrid");
+            this.approvedRadio = (System.Windows.Controls.RadioButton)this.FindName("approvedRadio");
+            this.exportButton = (System.Windows.Controls.Button)this.FindName("exportButton");
+            this.detailTab = (System.Windows.Controls.TabItem)this.FindName("detailTab");
+            this.detailBorder = (System.Windows.Controls.Border)this.FindName("detailBorder");
+            this.ListCombo = (System.Windows.Controls.ComboBox)this.FindName("ListCombo");
+            this.printButton = (System.Windows.Controls.Button)this.FindName("printButton");
+            this.IncludeAllRadio = (System.Windows.Controls.RadioButton)this.FindName("IncludeAllRadio");
+            this.PendingOnlyRadio = (System.Windows.Controls.RadioButton)this.FindName("PendingOnlyRadio");
+            this.ResultGrid = (System.Windows.Controls.DataGrid)this.FindName("ResultGrid");
+            this.reviewRadio = (System.Windows.Controls.RadioButton)this.FindName("reviewRadio");
+            this.reviewButton = (System.Windows.Controls.Button)this.FindName("reviewButton");
+            this.historyTab = (System.Windows.Controls.TabItem)this.FindName("historyTab");
+            this.GyflCombo = (System.Windows.Controls.ComboBox)this.FindName("GyflCombo");
+            this.historyPanel = (System.Windows.Controls.StackPanel)this.FindName("historyPanel");
+            this.historyLabel = (System.Windows.Controls.TextBlock)this.FindName("historyLabel");
+            this.ResultCombo = (System.Windows.Controls.ComboBox)this.FindName("ResultCombo");
+            this.historyFilterLabel = (System.Windows.Controls.TextBlock)this.FindName("historyFilterLabel");
+            this.DistrictCombo = (System.Windows.Controls.ComboBox)this.FindName("DistrictCombo");
+            this.startLabel = (System.Windows.Controls.TextBlock)this.FindName("startLabel");
+            this.CityCombo = (System.Windows.Controls.ComboBox)this.FindName("CityCombo");
+            this.endLabel = (System.Windows.Controls.TextBlock)this.FindName("endLabel");
+            this.CounterCombo = (System.Windows.Controls.ComboBox)this.FindName("CounterCombo");
+            this.ownerLabel = (System.Windows.Controls.TextBlock)this.FindName("ownerLabel");
+            this.TypeCombo = (System.Windows.Controls.ComboBox)this.FindName("TypeCombo");
+            this.NameBox = (System.Windows.Controls.TextBox)this.FindName("NameBox");
+            this.NumberBox = (System.Windows.Controls.TextBox)this.FindName("NumberBox");
+            this.AddressBox = (System.Windows.Controls.TextBox)this.FindName("AddressBox");
+            this.PhoneBox = (System.Windows.Controls.TextBox)this.FindName("PhoneBox");
+            this.EmailBox = (System.Windows.Controls.TextBox)this.FindName("EmailBox");
+            this.LoadProgress = (System.Windows.Controls.ProgressBar)this.FindName("LoadProgress");
+            this.UploadButton2 = (System.Windows.Controls.Button)this.FindName("UploadButton2");
+            this.clearButton = (System.Windows.Controls.Button)this.FindName("clearButton");
+            this.saveButton = (System.Windows.Controls.Button)this.FindName("saveButton");
+            this.importLabel = (System.Windows.Controls.TextBlock)this.FindName("importLabel");
+            this.importStatusLabel = (System.Windows.Controls.TextBlock)this.FindName("importStatusLabel");
+            this.StatusText2 = (System.Windows.Controls.TextBlock)this.FindName("StatusText2");
+            this.FileList = (System.Windows.Controls.ListBox)this.FindName("FileList");
+            this.refreshButton = (System.Windows.Controls.Button)this.FindName("refreshButton");
+            this.ResultText = (System.Windows.Controls.TextBlock)this.FindName("ResultText");
+            this.SourceCombo = (System.Windows.Controls.ComboBox)this.FindName("SourceCombo");
+            this.attachmentTabControl = (System.Windows.Controls.TabControl)this.FindName("attachmentTabControl");
+            this.attachmentTab = (System.Windows.Controls.TabItem)this.FindName("attachmentTab");
+            this.attachmentBorder = (System.Windows.Controls.Border)this.FindName("attachmentBorder");
+            this.SummaryCombo = (System.Windows.Controls.ComboBox)this.FindName("SummaryCombo");
+            this.attachmentButton = (System.Windows.Controls.Button)this.FindName("attachmentButton");
+            this.FilterRadio = (System.Windows.Controls.RadioButton)this.FindName("FilterRadio");
+            this.InverseRadio = (System.Windows.Controls.RadioButton)this.FindName("InverseRadio");
+            this.DepartmentGrid2 = (System.Windows.Controls.DataGrid)this.FindName("DepartmentGrid2");
+            this.archiveRadio = (System.Windows.Controls.RadioButton)this.FindName("archiveRadio");
+            this.archiveButton = (System.Windows.Controls.Button)this.FindName("archiveButton");
+            this.archiveTab = (System.Windows.Controls.TabItem)this.FindName("archiveTab");
+            this.archiveBorder = (System.Windows.Controls.Border)this.FindName("archiveBorder");
+            this.FilterComboBox = (System.Windows.Controls.ComboBox)this.FindName("FilterComboBox");
+            this.archiveSubmitButton = (System.Windows.Controls.Button)this.FindName("archiveSubmitButton");
+            this.SelectedUserRadio = (System.Windows.Controls.RadioButton)this.FindName("SelectedUserRadio");
+            this.UnselectedUserRadio = (System.Windows.Controls.RadioButton)this.FindName("UnselectedUserRadio");
+            this.ApplicantGrid = (System.Windows.Controls.DataGrid)this.FindName("ApplicantGrid");
+            this.signRadio = (System.Windows.Controls.RadioButton)this.FindName("signRadio");
+            this.signButton = (System.Windows.Controls.Button)this.FindName("signButton");
+            this.signTab = (System.Windows.Controls.TabItem)this.FindName("signTab");
+            this.RecordCombo = (System.Windows.Controls.ComboBox)this.FindName("RecordCombo");
+            this.signPanel = (System.Windows.Controls.StackPanel)this.FindName("signPanel");
+            this.TypeLabel = (System.Windows.Controls.TextBlock)this.FindName("TypeLabel");
+            this.StatusComboBox = (System.Windows.Controls.ComboBox)this.FindName("StatusComboBox");
+            this.StatusLabel = (System.Windows.Controls.TextBlock)this.FindName("StatusLabel");
+            this.OwnerComboBox = (System.Windows.Controls.ComboBox)this.FindName("OwnerComboBox");
+            this.OwnerLabel = (System.Windows.Controls.TextBlock)this.FindName("OwnerLabel");
+            this.DateComboBox = (System.Windows.Controls.ComboBox)this.FindName("DateComboBox");
+            this.DateLabel = (System.Windows.Controls.TextBlock)this.FindName("DateLabel");
+            this.SizeComboBox = (System.Windows.Controls.ComboBox)this.FindName("SizeComboBox");
+            this.SizeLabel = (System.Windows.Controls.TextBlock)this.FindName("SizeLabel");
+            this.SortComboBox = (System.Windows.Controls.ComboBox)this.FindName("SortComboBox");
+            this.TypeTextBox = (System.Windows.Controls.TextBox)this.FindName("TypeTextBox");
+            this.StatusTextBox = (System.Windows.Controls.TextBox)this.FindName("StatusTextBox");
+            this.OwnerTextBox = (System.Windows.Controls.TextBox)this.FindName("OwnerTextBox");
+            this.DateTextBox = (System.Windows.Controls.TextBox)this.FindName("DateTextBox");
+            this.SizeTextBox = (System.Windows.Controls.TextBox)this.FindName("SizeTextBox");
+            this.FileGrid = (System.Windows.Controls.DataGrid)this.FindName("FileGrid");
+            this.resultButton = (System.Windows.Controls.Button)this.FindName("resultButton");
+            this.AttachmentList = (System.Windows.Controls.ListBox)this.FindName("AttachmentList");
+            this.MainCombo = (System.Windows.Controls.ComboBox)this.FindName("MainCombo");
+            this.DetailText = (System.Windows.Controls.TextBlock)this.FindName("DetailText");
+            this.FilePager = (System.Windows.Controls.DataPager)this.FindName("FilePager");
+            this.resultCountLabel = (System.Windows.Controls.TextBlock)this.FindName("resultCountLabel");
+            this.resultCloseButton = (System.Windows.Controls.Button)this.FindName("resultCloseButton");
+            this.resultTab = (System.Windows.Controls.TabItem)this.FindName("resultTab");
+            this.resultImage = (System.Windows.Controls.Image)this.FindName("resultImage");
+        }
+    }
+}
