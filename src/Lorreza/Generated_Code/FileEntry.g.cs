@@ -12,7 +12,7 @@ namespace WebMail.Web
     /// The 'FileEntry' entity class.
     /// </summary>
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/WebGarnetra.Web")]
-    public sealed class FileEntry : Entity
+    public sealed partial class FileEntry : Entity
     {
 
         public FileEntry()

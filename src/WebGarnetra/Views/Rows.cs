@@ -3,16 +3,12 @@ using System;
 namespace WebMail.Views
 {
     // The rows of the resource pages' grids (FileListPage2, UploadPage). The pages declare each collection with one
-    // name and fill it with another: the filled type derives from the declared one.
+    // name and fill it with another: one row type under two names, the second deriving from the first.
 
     /// <summary>
     /// 资源列表行（data_zysh）。
     /// </summary>
     public class FileDetails
-    {
-    }
-
-    public partial class FileRecord : FileDetails
     {
         public string Title { get; set; }
         public string Category { get; set; }
@@ -30,14 +26,14 @@ namespace WebMail.Views
         public string SourceFileName { get; set; }
     }
 
+    public partial class FileRecord : FileDetails
+    {
+    }
+
     /// <summary>
     /// 资源列表的列标题（data_bt）。
     /// </summary>
     public class AttachmentRecord
-    {
-    }
-
-    public class FileDetail : AttachmentRecord
     {
         public string Name { get; set; }
         public string Type { get; set; }
@@ -46,16 +42,20 @@ namespace WebMail.Views
         public string Location { get; set; }
     }
 
+    public class FileDetail : AttachmentRecord
+    {
+    }
+
     /// <summary>
     /// 授权用户或部门（data_sqsyyh、data_sqsybm）。
     /// </summary>
     public class FileListItem
     {
+        public string UserName { get; set; }
     }
 
     public class User : FileListItem
     {
-        public string UserName { get; set; }
     }
 
     /// <summary>

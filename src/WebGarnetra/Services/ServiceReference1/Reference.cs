@@ -5,7 +5,7 @@ namespace WebMail.Web {
     using System;
     
     [global::System.Runtime.Serialization.DataContractAttribute(Name="yhly", Namespace="http://schemas.datacontract.org/2004/07/WebGarnetra.Web")]
-    public sealed class UserMessage : System.ServiceModel.DomainServices.Client.Entity {
+    public sealed partial class UserMessage : System.ServiceModel.DomainServices.Client.Entity {
         
         private string FileNameField;
         
