@@ -54,13 +54,13 @@ namespace WebMail.Views
 
 
 
-                bool SPZT = obuj.IsApproved == true;
+                bool SPZT = obuj.IsApproved.Value;
 
                 string shyh = obuj.ApproverName;
 
                 try
                 {
-                    if (shyh == null || shyh.Trim() == String.Empty)
+                    if (shyh == null && shyh.Trim() == String.Empty)
                     {
                         CountLabel.Text = "待审批";
                     }
