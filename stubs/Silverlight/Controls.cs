@@ -101,7 +101,11 @@ namespace System.Windows.Controls
 
     public class ListBoxItem : ContentControl { }
 
-    public class TabControl : Selector { }
+    /// <summary>Selects its first tab once it has one, as Silverlight's TabControl does.</summary>
+    public class TabControl : Selector
+    {
+        internal override void OnItemsChanged() { base.OnItemsChanged(); if (SelectedIndex < 0 && Items.Count > 0) SelectedIndex = 0; }
+    }
 
     public class TabItem : ContentControl
     {
