@@ -20,7 +20,9 @@ public static class Server
         builder.WebHost.UseUrls($"http://127.0.0.1:{settings.Port}");
         builder.Services.AddSingleton(settings);
         builder.Services.AddWebServices();
-        return builder.Build().MapWebServices();
+        var app = builder.Build().MapWebServices();
+        ZxbgDomainService.Map(app);
+        return app;
     }
 
     public static void Main(string[] args) => Build(args).Run();
