@@ -246,7 +246,7 @@ namespace System.Windows.Controls.Primitives
 
         public object SelectedItem
         {
-            get => _selectedIndex >= 0 ? Items[_selectedIndex] : null;
+            get => _selectedIndex >= 0 && _selectedIndex < Items.Count ? Items[_selectedIndex] : null;
             set => Select(Items.IndexOf(value));
         }
 
