@@ -148,6 +148,7 @@ namespace System.Windows.Controls
         }
     }
 
+    [ContentProperty("Child")]
     public sealed class Border : FrameworkElement
     {
         private UIElement _child;
