@@ -101,7 +101,11 @@ namespace System.Windows.Controls
 
     public class ListBoxItem : ContentControl { }
 
-    public class TabControl : Selector { }
+    /// <summary>Selects its first tab once it has one, as Silverlight's TabControl does.</summary>
+    public class TabControl : Selector
+    {
+        internal override void OnItemsChanged() { base.OnItemsChanged(); if (SelectedIndex < 0 && Items.Count > 0) SelectedIndex = 0; }
+    }
 
     public class TabItem : ContentControl
     {
@@ -144,6 +148,7 @@ namespace System.Windows.Controls
         }
     }
 
+    [ContentProperty("Child")]
     public sealed class Border : FrameworkElement
     {
         private UIElement _child;
@@ -242,7 +247,7 @@ namespace System.Windows.Controls.Primitives
 
         public object SelectedItem
         {
-            get => _selectedIndex >= 0 ? Items[_selectedIndex] : null;
+            get => _selectedIndex >= 0 && _selectedIndex < Items.Count ? Items[_selectedIndex] : null;
             set => Select(Items.IndexOf(value));
         }
 
