@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Threading;
@@ -85,6 +84,7 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
         foreach (string command in commands) _host.Execute(command);
     }
 
+    // Opens the resource tab, chooses the category, fills the search form and clicks the search button (Button7).
     private void Search(string category, params string[] commands)
     {
         Run("select TabControl1 1", "press TabItem3", "select rblb " + Items("rblb").IndexOf(category));
@@ -112,6 +112,7 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
     {
         Open();
         List<UserProfile> users = Load().Users.Where(u => u.UserName != "admin").ToList();
+        // Button2..Button5 (as the XAML names them): first, previous, next, last; Button and Button1: approved, unapproved.
         Assert.False(((Button)_host.Find("Button3")).IsEnabled);
         Run("click Button5");
         Assert.Equal(users.Count - 6, Rows("DataGrid").Count);
@@ -189,6 +190,7 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
         Assert.Equal(6, Rows("DataGrid1").Count);
         Run("select DataPager1 1");
         Assert.Single(Rows("DataGrid1"));
+        // approved, rejected, awaiting review
         foreach (var (button, count) in new[] { ("Button17", 3), ("Button18", 1), ("Button9", 3) })
         {
             Run("click " + button);
