@@ -10,6 +10,16 @@ namespace WebMail.Web
             {
                 return WebContextBase.Current;
             }
+
+            internal static long GetStreamPosition(System.IO.Stream stream, int key1, int key2)
+            {
+                return stream.Position;
+            }
+
+            internal static void SetRangeLimit(System.Windows.Controls.Primitives.RangeBase range, double maximum, int key1, int key2)
+            {
+                range.Maximum = maximum;
+            }
         }
     }
 }

@@ -2,9 +2,9 @@ namespace WebMail.Web
 {
     using System.ServiceModel.DomainServices.Client;
 
-    // The pages name the public sets as WebGarnetra.Web.Content.ZxbgDomainContext does.
     public sealed partial class ZxbgDomainContext
     {
+        // The resource pages name these two sets as WebGarnetra.Web.Content.ZxbgDomainContext does.
         public EntitySet<FileCategory> gyfls
         {
             get { return this.PublicClassifications; }
@@ -13,19 +13,6 @@ namespace WebMail.Web
         public EntitySet<UploadedFile2> gyzyfbs
         {
             get { return this.PublicAllocations; }
-        }
-
-        internal sealed partial class ZxbgEntityContainer
-        {
-            internal static long GetStreamPosition(System.IO.Stream stream, int key1, int key2)
-            {
-                return stream.Position;
-            }
-
-            internal static void SetRangeLimit(System.Windows.Controls.Primitives.RangeBase range, double maximum, int key1, int key2)
-            {
-                range.Maximum = maximum;
-            }
         }
     }
 }

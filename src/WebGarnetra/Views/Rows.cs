@@ -3,16 +3,12 @@ using System;
 namespace WebMail.Views
 {
     // The rows of the resource pages' grids (FileListPage2, UploadPage). The pages declare each collection with one
-    // name and fill it with another: the filled type derives from the declared one.
+    // name and fill it with another: one row type under two names, the second deriving from the first.
 
     /// <summary>
     /// 资源列表行（data_zysh）。
     /// </summary>
     public class FileDetails
-    {
-    }
-
-    public partial class FileRecord : FileDetails
     {
         public string Title { get; set; }
         public string Category { get; set; }
@@ -28,6 +24,10 @@ namespace WebMail.Views
         public DateTime? UploadTime { get; set; }
         public string UploaderName { get; set; }
         public string SourceFileName { get; set; }
+    }
+
+    public partial class FileRecord : FileDetails
+    {
     }
 
     /// <summary>
@@ -51,11 +51,11 @@ namespace WebMail.Views
     /// </summary>
     public class FileListItem
     {
+        public string UserName { get; set; }
     }
 
     public class User : FileListItem
     {
-        public string UserName { get; set; }
     }
 
     /// <summary>

@@ -11,10 +11,5 @@ namespace WebMail.Web
         {
             transport.MaxReceivedMessageSize = size;
         }
-
-        internal static System.Windows.MessageBoxResult ShowMessageBox(string text, string caption, System.Windows.MessageBoxButton button, int key1, int key2)
-        {
-            return System.Windows.MessageBox.Show(text, caption, button);
-        }
     }
 }
