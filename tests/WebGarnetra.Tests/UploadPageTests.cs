@@ -125,6 +125,12 @@ public sealed class UploadPageTests(ServerFixture fixture) : IClassFixture<Serve
         Assert.Equal(System.Windows.Visibility.Collapsed, Find<ComboBox>("departmentCombo").Visibility);
         Assert.Equal(new[] { "通知", "通告", "公告" }, Texts(Find<ComboBox>("categoryCombo")));
         Assert.Equal(new[] { "2013", "2014" }, Texts(Find<ComboBox>("yearCombo")));
+
+        // a field that becomes free text keeps no option chosen under the previous category
+        _host.Execute("select categoryCombo 1");
+        Choose("CategoryBox", "制度");
+        Assert.Equal(System.Windows.Visibility.Visible, Find<TextBox>("codeTextBox").Visibility);
+        Assert.Null(Find<ComboBox>("categoryCombo").SelectedItem);
     }
 
     [Fact]

@@ -98,6 +98,7 @@ namespace WebMail.Views
                     else
                     {
                         this.departmentCombo.Visibility = Visibility.Collapsed;
+                        this.departmentCombo.Items.Clear();
                         this.titleTextBox.Visibility = Visibility.Visible;
                     }
                 }
@@ -132,6 +133,7 @@ namespace WebMail.Views
                     else
                     {
                         this.categoryCombo.Visibility = Visibility.Collapsed;
+                        this.categoryCombo.Items.Clear();
                         this.codeTextBox.Visibility = Visibility.Visible;
                     }
                 }
@@ -166,6 +168,7 @@ namespace WebMail.Views
                     else
                     {
                         this.yearCombo.Visibility = Visibility.Collapsed;
+                        this.yearCombo.Items.Clear();
                         this.nameTextBox.Visibility = Visibility.Visible;
                     }
                 }
@@ -200,6 +203,7 @@ namespace WebMail.Views
                     else
                     {
                         this.stageCombo.Visibility = Visibility.Collapsed;
+                        this.stageCombo.Items.Clear();
                         this.numberTextBox.Visibility = Visibility.Visible;
                     }
                 }
@@ -234,6 +238,7 @@ namespace WebMail.Views
                     else
                     {
                         this.statusCombo.Visibility = Visibility.Collapsed;
+                        this.statusCombo.Items.Clear();
                         this.remarkTextBox.Visibility = Visibility.Visible;
                     }
                 }
