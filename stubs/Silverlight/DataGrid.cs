@@ -24,6 +24,11 @@ namespace System.Windows.Controls
         public string Binding { get; set; }
     }
 
+    public class DataGridCheckBoxColumn : DataGridColumn
+    {
+        public string Binding { get; set; }
+    }
+
     public class DataGridRowEventArgs : EventArgs { }
 
     /// <summary>Rows are the items of ItemsSource (the current page of a PagedCollectionView); selecting a row raises SelectionChanged.</summary>
