@@ -43,7 +43,7 @@ public sealed class WebMailService(ServerSettings settings) : IWebMailService
             smtp.Send(new MailMessage(from, to, subject, body));
             return true;
         }
-        catch (Exception e) when (e is FormatException or SmtpException)
+        catch (Exception e) when (e is ArgumentException or FormatException or SmtpException)
         {
             return false;
         }
