@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
+using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 
 namespace PluginHost
@@ -180,8 +181,18 @@ show [NAME]              print an element (text, content, items, selection, visi
             string s => "\"" + s + "\"",
             TextBlock block => "\"" + block.Text + "\"",
             ContentControl control when control.Content is string s => "\"" + s + "\"",
+            WriteableBitmap picture => "picture \"" + string.Concat(Texts(picture.Element)) + "\"",
+            BitmapImage image => image.UriSource?.ToString(),
             _ when value.GetType().IsPrimitive || value is Enum || value is Uri => value.ToString(),
             _ => value.GetType().FullName,
+        };
+
+        // What a person reads in a picture drawn from elements: its text.
+        private static IEnumerable<string> Texts(UIElement element) => element switch
+        {
+            TextBlock block => new[] { block.Text },
+            Panel panel => panel.Children.SelectMany(Texts),
+            _ => Enumerable.Empty<string>(),
         };
 
         public static void Main(string[] args)
