@@ -10,10 +10,7 @@ namespace System.Windows
 {
     public delegate void StartupEventHandler(object sender, StartupEventArgs e);
 
-    public sealed class StartupEventArgs : EventArgs
-    {
-        public IDictionary<string, string> InitParams { get; } = new Dictionary<string, string>();
-    }
+    public sealed class StartupEventArgs : EventArgs { }
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {

@@ -130,15 +130,13 @@ namespace System.Windows.Controls
             if (old == item) return;
             SelectedItem = item;
             if (old is TreeViewItem previous) previous.IsSelected = false;
-            SelectedItemChanged?.Invoke(this, new RoutedPropertyChangedEventArgs<object>(old, item) { OriginalSource = this });
+            SelectedItemChanged?.Invoke(this, new RoutedPropertyChangedEventArgs<object>(old, item));
         }
     }
 
     public class TreeViewItem : HeaderedItemsControl
     {
         private bool _isSelected;
-
-        public bool IsExpanded { get; set; }
 
         /// <summary>Selecting an item makes it its TreeView's SelectedItem.</summary>
         public bool IsSelected
@@ -204,7 +202,7 @@ namespace System.Windows.Controls
     {
         public object Icon { get; set; }
         public event RoutedEventHandler Click;
-        protected virtual void OnClick() => Click?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
+        protected virtual void OnClick() => Click?.Invoke(this, new RoutedEventArgs());
     }
 
     public class ContextMenu : ItemsControl
@@ -214,11 +212,8 @@ namespace System.Windows.Controls
 
     public static class ContextMenuService
     {
-        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<DependencyObject, ContextMenu> Menus = new();
-
-        public static ContextMenu GetContextMenu(DependencyObject element) => Menus.TryGetValue(element, out ContextMenu menu) ? menu : null;
-
-        public static void SetContextMenu(DependencyObject element, ContextMenu value) => Menus.AddOrUpdate(element, value);
+        // No right-click reaches an element here, so nothing opens the menu it is given.
+        public static void SetContextMenu(DependencyObject element, ContextMenu value) { }
     }
 
     /// <summary>The file dialog: ShowDialog returns the files the host queued for it (false when none).</summary>
@@ -264,7 +259,7 @@ namespace System.Windows.Controls.Primitives
             object old = SelectedItem;
             _selectedIndex = index;
             object added = SelectedItem;
-            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(old == null ? new object[0] : new[] { old }, added == null ? new object[0] : new[] { added }) { OriginalSource = this });
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(old == null ? new object[0] : new[] { old }, added == null ? new object[0] : new[] { added }));
         }
 
         internal override void OnItemsChanged()
@@ -294,11 +289,11 @@ namespace System.Windows.Controls.Primitives
             {
                 if (_isChecked == value) return;
                 _isChecked = value;
-                if (value == true) OnChecked(); else Unchecked?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
+                if (value == true) OnChecked(); else Unchecked?.Invoke(this, new RoutedEventArgs());
             }
         }
 
-        protected virtual void OnChecked() => Checked?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
+        protected virtual void OnChecked() => Checked?.Invoke(this, new RoutedEventArgs());
 
         protected override void OnClick()
         {

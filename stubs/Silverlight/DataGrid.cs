@@ -67,7 +67,7 @@ namespace System.Windows.Controls
                 object old = SelectedItem;
                 _selectedIndex = index;
                 object added = SelectedItem;
-                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(old == null ? new object[0] : new[] { old }, added == null ? new object[0] : new[] { added }) { OriginalSource = this });
+                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(old == null ? new object[0] : new[] { old }, added == null ? new object[0] : new[] { added }));
             }
         }
     }

@@ -25,10 +25,7 @@ namespace System.Windows
 
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 
-    public class RoutedEventArgs : EventArgs
-    {
-        public object OriginalSource { get; set; }
-    }
+    public class RoutedEventArgs : EventArgs { }
 
     public abstract class DependencyObject
     {
@@ -45,7 +42,6 @@ namespace System.Windows
 
         protected virtual void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
         {
-            e.OriginalSource = this;
             MouseLeftButtonDown?.Invoke(this, e);
         }
     }
@@ -123,7 +119,7 @@ namespace System.Windows.Controls.Primitives
     public abstract class ButtonBase : System.Windows.Controls.ContentControl
     {
         public event RoutedEventHandler Click;
-        protected virtual void OnClick() => Click?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
+        protected virtual void OnClick() => Click?.Invoke(this, new RoutedEventArgs());
     }
 }
 
