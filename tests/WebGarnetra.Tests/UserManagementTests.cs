@@ -201,13 +201,12 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
     public void AddFilesUploadsEachInTenKilobyteChunks()
     {
         Open();
-        string a = Path.Combine(fixture.Folder, "a.txt"), b = Path.Combine(fixture.Folder, "b.doc");
+        string a = Path.Combine(fixture.Folder, "a.txt"), b = Path.Combine(fixture.Folder, "b.txt");
         File.WriteAllBytes(a, Enumerable.Range(0, 25000).Select(i => (byte)i).ToArray());
         File.WriteAllBytes(b, Enumerable.Range(0, 35000).Select(i => (byte)(i / 7)).ToArray());
         Run("click RefreshButton", "file " + a + " " + b, "click RefreshButton");
         Assert.DoesNotContain("Error", Written());
-        foreach (string file in new[] { a, b })
-            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Assert.Single(Directory.GetFiles(Path.Combine(fixture.Folder, "files"), "*" + Path.GetExtension(file)))));
+        Assert.Equal(new[] { a, b }.Select(File.ReadAllBytes), Directory.GetFiles(Path.Combine(fixture.Folder, "files"), "*.txt").Select(File.ReadAllBytes).OrderBy(bytes => bytes.Length));
         Assert.Equal("上传完成！", Find<TextBlock>("FileSizeText").Text);
         Assert.Equal((35000.0, 35000.0), (Find<ProgressBar>("UploadProgressBar").Value, Find<ProgressBar>("UploadProgressBar").Maximum));
     }

@@ -516,6 +516,7 @@ namespace WebMail.Views
                 Uploadpgbvalue = 0;
                 if (lstFiles.Count > indexfile)
                 {
+                    UploadUrl = DateTime.Now.ToString(WebContext.DecodeStringE(1033692277)) + rd.Next(0, 1000000);
                     UploadFiles(indexfile);
                 }
             }

@@ -47,6 +47,7 @@ namespace WebMail.Views
                 }
                 baseUrl = DateTime.Now.ToString(WebContext.DecodeStringD(533876381)) + random.Next(0, 1000000);
                 UploadServerFileAt(currentIndex);
+                return;
             }
 
             StartServerChunkedUpload(WebContext.DecodeStringC(799788050));
