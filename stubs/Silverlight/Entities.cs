@@ -126,6 +126,15 @@ namespace System.ServiceModel.DomainServices.Client
             Container.Changed?.Invoke();
         }
 
+        /// <summary>Detaches every entity of the set, its pending changes with it.</summary>
+        public void Clear()
+        {
+            foreach (Entity entity in List.Concat(Removed)) { entity.State = EntityState.Detached; entity.Set = null; }
+            List.Clear();
+            Removed.Clear();
+            Container.Changed?.Invoke();
+        }
+
         /// <summary>Adds the loaded rows whose key is not in the set yet; entities already here keep their current values.</summary>
         internal void Merge(JsonArray rows)
         {

@@ -93,6 +93,7 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
         foreach (string message in new[] { "用户名不能为空！", "密码不能为空！", "验证码错误！", "用户名或密码错误，或账号尚未审核！" })
             Assert.Contains("MessageBox: [提示] " + message, said);
         Assert.False(GlobalState.IsLogin);
+        Run("press ExtraImage");
         LogIn("admin", "123456");
         Assert.True(GlobalState.IsLogin);
         Assert.Equal(("admin", "管理员", "系统管理员"), (GlobalState.UserName, GlobalState.UserRights, GlobalState.DisplayName));
@@ -160,7 +161,8 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
         Assert.Equal((false, "总经理部/办公室/文书组", "人员", Secret("pw")), (stored.IsActive, stored.Code, stored.Permission, stored.Memo));
         Register("zhang");
         Assert.Contains("用户名“zhang”已存在，请更换用户名！", Written());
-        Register("zhao");
+        Register("sidharth");
+        Assert.Contains("用户“sidharth”注册成功，请等待管理员审核！", Written());
         Register("qian");
         Assert.Equal("试用版最多只能注册5个用户！", Find<TextBlock>("FileNameText").Text);
         Assert.Equal(5, Load().Users.Count());
@@ -201,12 +203,14 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
     public void AddFilesUploadsEachInTenKilobyteChunks()
     {
         Open();
-        string a = Path.Combine(fixture.Folder, "a.txt"), b = Path.Combine(fixture.Folder, "b.txt");
+        string a = Path.Combine(fixture.Folder, "a.txt"), b = Path.Combine(fixture.Folder, "b.txt"), c = Path.Combine(fixture.Folder, "c");
         File.WriteAllBytes(a, Enumerable.Range(0, 25000).Select(i => (byte)i).ToArray());
         File.WriteAllBytes(b, Enumerable.Range(0, 35000).Select(i => (byte)(i / 7)).ToArray());
-        Run("click RefreshButton", "file " + a + " " + b, "click RefreshButton");
+        File.WriteAllBytes(c, Enumerable.Range(0, 15000).Select(i => (byte)(i / 3)).ToArray());
+        Run("click RefreshButton", "file " + c + " " + a + " " + b, "click RefreshButton");
         Assert.DoesNotContain("Error", Written());
         Assert.Equal(new[] { a, b }.Select(File.ReadAllBytes), Directory.GetFiles(Path.Combine(fixture.Folder, "files"), "*.txt").Select(File.ReadAllBytes).OrderBy(bytes => bytes.Length));
+        Assert.Equal(File.ReadAllBytes(c), File.ReadAllBytes(Assert.Single(Directory.GetFiles(Path.Combine(fixture.Folder, "files")).Where(f => Path.GetExtension(f) == ""))));
         Assert.Equal("上传完成！", Find<TextBlock>("FileSizeText").Text);
         Assert.Equal((35000.0, 35000.0), (Find<ProgressBar>("UploadProgressBar").Value, Find<ProgressBar>("UploadProgressBar").Maximum));
     }
@@ -217,6 +221,7 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
         Open();
         Run("select MainTabControl 3", "type ExtraInput1 li", "type ExtraInput2 x", "click SendButton");
         Assert.Contains("验证码错误！", Written());
+        Run("press CaptchaImage");
         Run("type ExtraInput2 " + Code("ExtraImage"), "click SendButton");
         Assert.Contains("邮件发送成功！", Written());
         Assert.Contains("To: li@localhost", File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(fixture.Folder, "mail")))));
@@ -226,13 +231,33 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
     public void SearchFindsActiveUsersByNameAndDepartmentAfterReload()
     {
         Open();
-        LogIn("admin", "123456");
         Run("press MailImage");
         Assert.Equal("用户数据加载完成！", Find<TextBlock>("ListSummaryText").Text);
+        LogIn("admin", "123456");
         Run("check FilterActiveRadio", "type SearchInput 李", "click ApplyButton");
         Assert.Equal("li", Assert.Single(Find<DataGrid>("RecordGrid").ItemsSource.Cast<User>()).UserName);
         int code = Find<ComboBox>("SearchCombo").Items.Cast<TextBlock>().ToList().FindIndex(t => t.Text == "系统管理");
         Run("check FilterAllRadio", "type SearchInput 系统", "select SearchCombo " + code, "click ApplyButton");
         Assert.Equal("admin", Assert.Single(Find<DataGrid>("RecordGrid").ItemsSource.Cast<User>()).UserName);
+    }
+
+    // A server that does not answer: the upload stops at its failed chunk and closes the file; the delete says why it failed.
+    [Fact]
+    public void UploadAndDeleteReportAnUnreachableServer()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        _host = new HostSession("http://127.0.0.1:" + port + "/", _output);
+        string a = Path.Combine(fixture.Folder, "a.txt");
+        File.WriteAllBytes(a, new byte[15000]);
+        Run("click Hjgl");
+        Written();
+        Run("file " + a, "click RefreshButton", "click CancelButton");
+        string said = Written();
+        Assert.DoesNotContain("Error", said);
+        Assert.Contains("MessageBox: [] 上传失败！", said);
+        using (File.Open(a, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
     }
 }

@@ -145,6 +145,7 @@ namespace WebMail.Views
             {
                 Uint = INC.CreateIndentifyCode(4);
                 INC.CreatImage(Uint, CaptchaImage, 150, 30);
+                INC.CreatImage(Uint, ExtraImage, 150, 30);
             }
             catch (Exception ex)
             {
@@ -158,6 +159,7 @@ namespace WebMail.Views
             {
                 Uint = INC.CreateIndentifyCode(4);
                 INC.CreatImage(Uint, ExtraImage, 150, 30);
+                INC.CreatImage(Uint, CaptchaImage, 150, 30);
             }
             catch (Exception ex)
             {
@@ -234,6 +236,7 @@ namespace WebMail.Views
                 MessageBox.Show(WebContext.DecodeStringE(1033692342), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK);
                 Uint = INC.CreateIndentifyCode(4);
                 INC.CreatImage(Uint, CaptchaImage, 150, 30);
+                INC.CreatImage(Uint, ExtraImage, 150, 30);
                 return;
             }
             try
@@ -342,6 +345,7 @@ namespace WebMail.Views
                     if (fileInfo.Size > 1024)
                     {
                         MessageBox.Show(WebContext.DecodeStringE(1033692233), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK);
+                        stream.Close();
                         this.UploadButton.IsEnabled = true;
                         this.UploadButton.Content = WebContext.DecodeStringC(799788201);
                         return;
@@ -390,6 +394,8 @@ namespace WebMail.Views
             if (e.Error != null)
             {
                 this.ProgressText.Text = e.Error.Message;
+                this.UploadButton.IsEnabled = true;
+                this.UploadButton.Content = WebContext.DecodeStringE(1033692235);
                 return;
             }
             UploadFileInfo fclass = e.UserState as UploadFileInfo;
@@ -419,7 +425,7 @@ namespace WebMail.Views
         #endregion
         public void Webmail_FileDeleteCompleted(object sender, FileDeleteCompletedEventArgs e)
         {
-            MessageBox.Show(e.Result, WebContext.DecodeStringC(799788078), MessageBoxButton.OK);
+            MessageBox.Show(e.Error != null ? e.Error.Message : e.Result, WebContext.DecodeStringC(799788078), MessageBoxButton.OK);
         }
         private void CancelButton_Click(object sender, RoutedEventArgs e)//删除图象
         {
@@ -473,7 +479,7 @@ namespace WebMail.Views
                 BufferByte = new byte[bufferSize];
                 fs.Read(BufferByte, 0, bufferSize);
                 Uploadpgbvalue = fs.Position;
-                url = UploadUrl + SingleFile.PropFileName.Name.Trim().Substring(SingleFile.PropFileName.Name.Trim().LastIndexOf(WebContext.DecodeStringA(1598644861)));
+                url = UploadUrl + Path.GetExtension(SingleFile.PropFileName.Name.Trim());
                 wsc.UploadAsync(url, fs.Position - bufferSize, BufferByte);
                 UploadPath = url;
             }
@@ -483,16 +489,19 @@ namespace WebMail.Views
                 BufferByte = new byte[bufferSize];
                 fs.Read(BufferByte, 0, bufferSize);
                 Uploadpgbvalue = fs.Length;
-                url = UploadUrl + SingleFile.PropFileName.Name.Trim().Substring(SingleFile.PropFileName.Name.Trim().LastIndexOf(WebContext.DecodeStringC(799788060)));
+                url = UploadUrl + Path.GetExtension(SingleFile.PropFileName.Name.Trim());
                 wsc.UploadAsync(url, fs.Position - bufferSize, BufferByte);
                 UploadPath = url;
             }
         }
         void wsc_UploadCompleted(object sender, UploadCompletedEventArgs e)
         {
-            if (e.Result == false)
+            if (e.Error != null || e.Result == false)
             {
                 ShowErrorMessage(WebContext.DecodeStringE(1033692340));
+                wsc.UploadCompleted -= new EventHandler<UploadCompletedEventArgs>(wsc_UploadCompleted);
+                fs.Close();
+                return;
             }
             this.UploadProgressBar.Value = Uploadpgbvalue;
             if (Uploadpgbvalue == fs.Length)//文件传输完成
@@ -677,8 +686,9 @@ namespace WebMail.Views
                 textbm1 = yh1.First().Code;
                 textqx = yh1.First().Permission;
             }
-            catch
+            catch (Exception ex)
             {
+                ShowErrorMessage(ex.Message);
             }
         }
 
@@ -807,7 +817,7 @@ namespace WebMail.Views
 
         private void Webmail_SendCompleted(object sender, SendCompletedEventArgs e)
         {
-            if (e.Result)
+            if (e.Error == null && e.Result)
             {
                 MessageBox.Show(WebContext.DecodeStringB(946443793), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
                 this.SendButton.IsEnabled = true;
@@ -956,7 +966,7 @@ namespace WebMail.Views
         {
             try
             {
-                this.cz = new ZxbgDomainContext();
+                this.cz.Users.Clear();
                 this.ListSummaryText.Text = WebContext.DecodeStringD(533876283);
                 this.cz.Load<UserProfile>(this.cz.GetYhsQuery()).Completed += new EventHandler(loadUsers_Completed);//重新加载用户数据
             }

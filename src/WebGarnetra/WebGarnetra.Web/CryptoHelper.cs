@@ -61,8 +61,6 @@ namespace WebGarnetra
          public string ConvertSQL(string inputString)
          {
              inputString = inputString.Trim();
-             inputString = inputString.Replace("dh", "sh");
-             inputString = inputString.Replace("<", ">");
 
              inputString = inputString.Replace("drop ", " table");
              inputString = inputString.Replace("truncate ", " table");

@@ -57,7 +57,7 @@ namespace WebGarnetra
                 Polyline polyline = new Polyline();
                 for (int j = 0; j < random.Next(3, 6); j++)
                 {
-                    polyline.Points.Add(new Point(random.Next() * iw, random.Next() * ih));
+                    polyline.Points.Add(new Point(random.Next(iw), random.Next(ih)));
                 }
                 byte[] _colonr = new byte[3];
                 random.NextBytes(_colonr);
