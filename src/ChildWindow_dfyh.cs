@@ -54,7 +54,7 @@ namespace WebGarnetra
 
         void client_SendCompleted(object sender, SendCompletedEventArgs e)
         {
-            if (e.Result)
+            if (e.Error == null && e.Result)
             {
                 MessageBox.Show(WebContext.DecodeStringB(946443793), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
                 CloseButton.IsEnabled = true;
@@ -144,7 +144,7 @@ namespace WebGarnetra
 
         void client_SendCompleted(object sender, SendCompletedEventArgs e)
         {
-            if (e.Result)
+            if (e.Error == null && e.Result)
             {
                 MessageBox.Show(WebContext.DecodeStringD(533876385), WebContext.DecodeStringD(533876391), MessageBoxButton.OK);
                 CloseButton.IsEnabled = true;

@@ -33,12 +33,17 @@ namespace System.ServiceModel.DomainServices.Client
     {
         public event EventHandler Completed;
         public Exception Error { get; private set; }
+        public bool HasError => Error != null;
+        private bool _errorHandled;
+
+        /// <summary>The caller has dealt with the error: it is not thrown at completion.</summary>
+        public void MarkErrorAsHandled() => _errorHandled = true;
 
         internal void Complete(Exception error)
         {
             Error = error;
             Completed?.Invoke(this, EventArgs.Empty);
-            if (error != null) throw error;
+            if (error != null && !_errorHandled) throw error;
         }
     }
 
@@ -214,6 +219,13 @@ namespace System.ServiceModel.DomainServices.Client
                 RaisePropertyChanged(nameof(IsSubmitting));
                 operation.Complete(error == null ? null : new DomainOperationException("Submit operation failed. " + error.Message, error));
             });
+            return operation;
+        }
+
+        public SubmitOperation SubmitChanges(Action<SubmitOperation> callback, object userState)
+        {
+            SubmitOperation operation = SubmitChanges();
+            operation.Completed += (sender, e) => callback(operation);
             return operation;
         }
 

@@ -20,9 +20,9 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
     public ApprovalPageTests(ServerFixture server) { _server = server; }
 
     // Starts the client on this thread (its UI thread), logged in as the administrator, and opens the page.
-    private void Open()
+    private void Open(ServerFixture server = null)
     {
-        _host = new HostSession(_server.Url, _output);
+        _host = new HostSession((server ?? _server).Url, _output);
         LogIn("admin", "管理员", "管理员");
         var context = Load();
         if (!context.Users.Any(u => u.UserName == "u1")) Seed(context);
@@ -213,6 +213,10 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
         Run("select DataGrid1 0", "press DataGrid1", "select wyzdj 1", "press wyzdj");
         Assert.Equal(("待审批", "申请发布用户:u1 用户1(KT1)", "用户：u2 用户2(KT1)"), (Text("dqmb"), Text("TextBlock7"), Text("dqmb1")));
         Assert.Equal(new[] { "甲.txt", "乙.txt" }, Items("kmmclistbox"));
+        LogIn("2", "用户2", "1");
+        Run("select kmmclistbox 0", "press kmmclistbox", "click Button10");
+        Assert.True(Shown("[提示] 你无查看权限") && Shown("[信息提示] 你无审批权限"));
+        LogIn("u2", "用户2", "2");
 
         Run("click Button10");
         UploadedFile2 stored = Load().PublicAllocations.Single(r => r.FileDescription == "专利1|ZL001");
@@ -263,9 +267,30 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
         Run("click Button6");
         Assert.Equal("用户数据加载完成！", Text("TextBlock4"));
         Assert.Contains(Rows("DataGrid").Cast<UserProfile>(), u => u.email == "u3@example.org");
+        Search("论文", "select km " + Items("km").IndexOf(Year.ToString()));
+        Assert.Equal(6, Rows("DataGrid1").Count);
         Run("click Button16");
         Assert.True(Shown("[系统消息] 数据已重新加载！"));
         Search("论文", "select km " + Items("km").IndexOf(Year.ToString()));
         Assert.Equal(6, Rows("DataGrid1").Count);
+    }
+
+    // The server stops after the page has loaded: opening an attachment and each mail say that they failed, and the windows close.
+    [Fact]
+    public void AttachmentAndMailCallsReportAStoppedServer()
+    {
+        using var server = new ServerFixture();
+        Open(server);
+        LogIn("u2", "用户2", "1");
+        Search("专利", "type Name_TextBox1 ZL001");
+        Run("select DataGrid1 0", "press DataGrid1", "select DataGrid 0");
+        Task.Run(() => server.App.StopAsync()).Wait();
+        Run("select kmmclistbox 0", "press kmmclistbox");
+        Run("click MailUserButton", "type InputTextBox 请补充材料。", "click OKButton");
+        Run("click Button11", "type InputTextBox 请补充材料。", "click OKButton");
+        Assert.DoesNotContain("Error", _output.ToString());
+        Assert.True(Shown("[系统消息] 未能下载附件!"));
+        Assert.Equal(2, _output.ToString().Split("MessageBox: [提示] 邮件发送失败！").Length - 1);
+        Assert.Empty(SilverlightHost.Windows);
     }
 }

@@ -94,6 +94,21 @@ public class FileListPageTests : IClassFixture<ServerFixture>, IDisposable
         Assert.Equal(new[] { "会计科" }, Items("DetailCombo"));
     }
 
+    // The server stops after the page has loaded: the new department is reported as not saved, and not as added.
+    [Fact]
+    public void AddingADepartmentReportsAFailedSubmit()
+    {
+        using var server = new ServerFixture();
+        _session = new HostSession(server.Url, _output);
+        Run("click Flgl");
+        Task.Run(() => server.App.StopAsync()).Wait();
+        Run("type KeywordBox 总部", "click SearchButton");
+        string said = _output.ToString();
+        Assert.Contains("MessageBox: [提示] 操作失败：", said);
+        Assert.DoesNotContain("一级部门添加成功！", said);
+        Assert.DoesNotContain("Error", said);
+    }
+
     [Fact]
     public void RenamesEachLevelAndClearsLevelsTwoAndThree()
     {

@@ -171,7 +171,7 @@ namespace WebMail.Views
         {
             try
             {
-                if (e.Result.Trim() == WebContext.DecodeStringD(533876435))
+                if (e.Error == null && e.Result.Trim() == WebContext.DecodeStringD(533876435))
                 {
                     MessageBox.Show(WebContext.DecodeStringC(799788098), WebContext.DecodeStringC(799788078), MessageBoxButton.OK);
                     FileListBox.Items.RemoveAt(selectedCount);

@@ -200,9 +200,18 @@ namespace WebMail.Views
                     NewsItem bms = new NewsItem();
                     bms.Author = bm;
                     this.Domain.Departments.Add(bms);
-                    this.Domain.SubmitChanges();
-                    MessageBox.Show(WebContext.DecodeStringE(1033692199), WebContext.DecodeStringE(1033692192), MessageBoxButton.OK);
-                    BmChange();
+                    this.Domain.SubmitChanges(submit =>
+                    {
+                        if (submit.HasError)
+                        {
+                            submit.MarkErrorAsHandled();
+                            this.Domain.Departments.Remove(bms);
+                            MessageBox.Show(WebContext.DecodeStringB(946443790) + submit.Error.Message, WebContext.DecodeStringA(1598644808), MessageBoxButton.OK);
+                            return;
+                        }
+                        MessageBox.Show(WebContext.DecodeStringE(1033692199), WebContext.DecodeStringE(1033692192), MessageBoxButton.OK);
+                        BmChange();
+                    }, null);
                     return;
                 }
 

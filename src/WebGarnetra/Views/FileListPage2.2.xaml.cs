@@ -241,8 +241,9 @@ namespace WebMail.Views
                     fileGrid.ItemsSource = null;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }

@@ -60,7 +60,7 @@ namespace WebMail.Views
 
                 try
                 {
-                    if (shyh == null && shyh.Trim() == String.Empty)
+                    if (shyh == null || shyh.Trim() == String.Empty)
                     {
                         CountLabel.Text = "待审批";
                     }
@@ -210,7 +210,7 @@ namespace WebMail.Views
 
         void OnFileExistsCompleted(object sender, IsFileexcistCompletedEventArgs e)
         {
-            if (e.Result)
+            if (e.Error == null && e.Result)
             {
                 HtmlPage.Window.Eval(mailSenderText);
             }
@@ -239,7 +239,7 @@ namespace WebMail.Views
                 string currentUser = GlobalState.UserName.Trim() + " " + GlobalState.DisplayName.Trim();
                 bool isShared = folderNames.Split('|').Where(MatchesSsbmCode).Count() > 0;
 
-                if (folderNames.Contains(currentUser.Trim()) || isShared)
+                if (folderNames.Split('|').Contains(currentUser.Trim()) || isShared)
                 {
                     TextBlock but = (TextBlock)FileListBox.SelectedItem;
                     MailStatusText.Text = "文件正在加载......";

@@ -134,8 +134,9 @@ namespace WebMail.Views
                 }
                 LoadMailList();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -77,7 +77,7 @@ namespace WebMail.Views
                 IEnumerable<string> matchedNames = folderNames.Split('|').Where(MatchesSsbmCodeAlt);
                 bool hasMatch = matchedNames.Count() > 0;
 
-                if (!folderNames.Contains(userToken.Trim()) && !hasMatch)
+                if (!folderNames.Split('|').Contains(userToken.Trim()) && !hasMatch)
                 {
                     MessageBox.Show(WebContext.DecodeStringB(946443873), WebContext.DecodeStringB(946443872), MessageBoxButton.OK);
                     return;
@@ -138,9 +138,9 @@ namespace WebMail.Views
                 domainContext.SubmitChanges();
                 MessageBox.Show(WebContext.DecodeStringB(946443874), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -283,7 +283,7 @@ namespace WebMail.Views
             {
                 DetailBodyText.Text = WebContext.DecodeStringE(1033692251);
 
-                domainContext = new ZxbgDomainContext();
+                domainContext.Users.Clear();
                 domainContext.Load(domainContext.GetYhsQuery()).Completed += OnDataLoaded;
             }
             catch
