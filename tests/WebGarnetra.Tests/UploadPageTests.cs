@@ -24,10 +24,10 @@ public sealed class UploadPageTests(ServerFixture fixture) : IClassFixture<Serve
     public void Dispose() => LogIn(null);
 
     // Starts the client as the user; the page then opens by the Gggl button.
-    private void Start(string user = "admin", string name = "系统管理员", string rights = "管理员", string department = "系统管理")
+    private void Start(string user = "admin", string name = "系统管理员", string rights = "管理员", string department = "系统管理", ServerFixture server = null)
     {
         LogIn(user, name, rights, department);
-        _host = new HostSession(fixture.Url, _output);
+        _host = new HostSession((server ?? fixture).Url, _output);
         var context = Load();
         if (!context.gyfls.Any())
         {
@@ -159,16 +159,16 @@ public sealed class UploadPageTests(ServerFixture fixture) : IClassFixture<Serve
         Assert.False(File.Exists(Uploaded((string)entry.Tag)));
 
         // several files, each sent in 10 KB chunks through WebService1
-        _host.Execute("file " + LocalFile("一.txt", 25000) + " " + LocalFile("二.txt", 12000));
+        _host.Execute("file " + LocalFile("三", 5000) + " " + LocalFile("一.txt", 25000) + " " + LocalFile("二.txt", 12000));
         _host.Execute("click DeleteButton");
-        Assert.Equal(new[] { "一.txt", "二.txt" }, Texts(list));
-        Assert.Equal(new long[] { 25000, 12000 }, list.Items.Cast<TextBlock>().Select(t => new FileInfo(Uploaded((string)t.Tag)).Length));
+        Assert.Equal(new[] { "三", "一.txt", "二.txt" }, Texts(list));
+        Assert.Equal(new long[] { 5000, 25000, 12000 }, list.Items.Cast<TextBlock>().Select(t => new FileInfo(Uploaded((string)t.Tag)).Length));
         var bar = Find<ProgressBar>("UploadProgressBar");
         Assert.Equal((12000d, 12000d), (bar.Value, bar.Maximum));
 
         _host.Execute("click cancelButton");
         Assert.Equal((0d, ""), (bar.Value, Find<TextBlock>("StatusText").Text));
-        Assert.Equal(2, list.Items.Count);
+        Assert.Equal(3, list.Items.Count);
     }
 
     [Fact]
@@ -192,8 +192,10 @@ public sealed class UploadPageTests(ServerFixture fixture) : IClassFixture<Serve
         Choose("ListCombo", "财务科");
         _host.Execute("check IncludeAllRadio");
         _host.Execute("click printButton");
+        _host.Execute("click printButton");
         Choose("DepartmentComboBox", "办公室");
         _host.Execute("check UnselectedDepartmentRadio");
+        _host.Execute("click searchButton");
         _host.Execute("click searchButton");
         Assert.Equal(("lisi", true), (Page.UserList.Single().UserName, Page.UserList.Single().IsSelected));
         Assert.Equal(("办公室", false), (Page.DepartmentList.Single().DepartmentName, Page.DepartmentList.Single().IsSelected));
@@ -306,7 +308,7 @@ public sealed class UploadPageTests(ServerFixture fixture) : IClassFixture<Serve
         _host.Execute("select FileGrid 0");
         _host.Execute("press FileGrid");
         _host.Execute("select AttachmentList 0");
-        foreach (var (user, name, department, opens) in new[] { ("zhangsan", "张三", "办公室", false), ("lisi", "李四", "办公室", true), ("zhangsan", "张三", "财务科", true) })
+        foreach (var (user, name, department, opens) in new[] { ("zhangsan", "张三", "办公室", false), ("si", "李四", "办公室", false), ("lisi", "李四", "办公室", true), ("zhangsan", "张三", "财务科", true) })
         {
             (GlobalState.UserName, GlobalState.DisplayName, GlobalState.DepartmentCode) = (user, name, department);
             Assert.Contains(opens ? "Eval: window.open('Files/" + row.fileurl + "');" : "你无查看权限", Run("press AttachmentList"));
@@ -329,5 +331,39 @@ public sealed class UploadPageTests(ServerFixture fixture) : IClassFixture<Serve
         Assert.Contains("MessageBox: [系统消息] 数据已重新加载！", Run("click resultCloseButton"));
         _host.Execute("click resultButton");
         Assert.Single(Find<DataGrid>("FileGrid").ItemsSource.Cast<FileRecord>());
+    }
+
+    // The server stops after the page has loaded: publishing, uploads and a delete say that they failed, and the form and
+    // the list keep what they had.
+    [Fact]
+    public void PublishingUploadsAndDeletesReportAStoppedServer()
+    {
+        using var server = new ServerFixture();
+        Start(server: server);
+        _host.Execute("click Gggl");
+        _host.Execute("press uploadTab");
+        Choose("CategoryBox", "制度");
+        foreach (string box in new[] { "titleTextBox", "codeTextBox", "nameTextBox", "numberTextBox", "remarkTextBox" })
+            _host.Execute("type " + box + " 一");
+        _host.Execute("file " + LocalFile("通告.txt", 100));
+        _host.Execute("click UploadButton");
+        Choose("ListCombo", "办公室");
+        _host.Execute("click printButton");
+        Task.Run(() => server.App.StopAsync()).Wait();
+        string said = Run("click removeFileButton");
+        _host.Execute("file " + LocalFile("一.txt", 25000));
+        said += Run("click DeleteButton");
+        _host.Execute("select FileListBox 0");
+        said += Run("press FileListBox");
+        Assert.Equal(new[] { "通告.txt" }, Texts(Find<ListBox>("FileListBox")));
+        Assert.Equal("一", Find<TextBox>("titleTextBox").Text);
+        _host.Execute("press historyTab");
+        _host.Execute("file " + LocalFile("新.txt", 15000));
+        said += Run("click clearButton");
+        Assert.Empty(Find<ListBox>("FileList").Items);
+        Assert.DoesNotContain("Error", said);
+        Assert.DoesNotContain("上传成功", said);
+        foreach (string message in new[] { "[提示] 操作失败：", "[提示] 上传失败！", "[提示] 文件删除失败！" })
+            Assert.Contains("MessageBox: " + message, said);
     }
 }

@@ -268,8 +268,10 @@ namespace WebMail.Views
                     }
                     domainContext.SubmitChanges();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(WebContext.DecodeStringB(946443790) + ex.Message, WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
+                    return;
                 }
                 #endregion
 

@@ -174,7 +174,7 @@ namespace WebMail.Views
                     MessageBox.Show("您无权查看其他工作站的用户", "提示", MessageBoxButton.OK);
                     return;
                 }
-                yhs = domainContext.Users.Where(IsUploadAllowed);
+                yhs = domainContext.Users.Where(IsUploadAllowed).Where(s => UserList.All(listed => listed.UserName != s.UserName));
 
                 if (IncludeAllRadio.IsChecked == true)
                 {

@@ -26,7 +26,7 @@ namespace WebMail.Views
                 }
                 else
                 {
-                    query = domainContext.Users.Where(IsBmMatchAlt).Select(GetBmRaw).Distinct();
+                    query = domainContext.Users.Where(IsBmMatchAlt).Select(GetBmRaw).Distinct().Where(td => DepartmentList.All(listed => listed.DepartmentName != td));
                 }
                 if (SelectedDepartmentRadio.IsChecked == true)
                 {
@@ -113,7 +113,7 @@ namespace WebMail.Views
                 }
                 else
                 {
-                    query = domainContext.Users.Where(ValidateTextBlock);
+                    query = domainContext.Users.Where(ValidateTextBlock).Where(td => UserList.All(listed => listed.UserName != td.UserName));
                 }
                 if (SelectedUserRadio.IsChecked == true)
                 {

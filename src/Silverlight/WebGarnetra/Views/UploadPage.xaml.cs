@@ -6,6 +6,7 @@ namespace WebMail.Views
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
     using System.Windows;
@@ -43,7 +44,7 @@ namespace WebMail.Views
                     uploadInfo = new UploadFileInfo();
                     now = WebGarnetra.Web.Content.ZxbgDomainContext.GetCurrentTime(819, 835);
                     baseUrl = UploadCompletedEventArgs.ConcatObjects(FileListPage2.FormatDate(ref now, WebContext.DecodeStringD(533876381), 111, 20), UploadFileInfo.NextInRange(random, 0, 1000000, 263, 324), 406, 466);
-                    baseUrl = WebContext.ConcatStrings(baseUrl, HelloWorldCompletedEventArgs.SubstringFrom(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(file, 19, 122), 296, 274), FileDeleteResponseBody.FindLastIndex(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(file, 766, 663), 436, 398), WebContext.DecodeStringA(1598644861), 674, 648), 361, 351), 873, 803);
+                    baseUrl = WebContext.ConcatStrings(baseUrl, Path.GetExtension(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(file, 19, 122), 296, 274)), 873, 803);
                     uploadInfo.Name = baseUrl;
                     deptCode = SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(file, 320, 297), 824, 770);
                     stream = FileRecord.OpenReadStream(file, 849, 819);
@@ -85,6 +86,7 @@ namespace WebMail.Views
                     else
                     {
                         Web.UserMessage.ShowMessageBox(WebContext.DecodeStringE(1033692164), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK, 239, 222);
+                        stream.Close();
                         FileDeleteRequest.SetControlEnabled(UploadButton, true, 462, 451);
                         Converters.SetContent(UploadButton, WebContext.DecodeStringC(799788058), 221, 133);
                     }
@@ -116,13 +118,13 @@ namespace WebMail.Views
             TextBlock item = new TextBlock();
             SendRequest.SetFontSize(item, 12.0, 104, 11);
             item.Text = currentFileName;
-            FileListBox.Items.Remove(item);
+            FileListBox.Items.Remove(FileListBox.Items.OfType<TextBlock>().FirstOrDefault(listed => (string)listed.Tag == item.Text));
         }
 
         public void Webmail_FileDeleteCompleted_wjlb(object sender, FileDeleteCompletedEventArgs e)
         {
             TextBlock item = default(TextBlock);
-            if (IndentifyCodeClass.AreCodesEqual(SendResponse.TrimText(e.Result, 638, 580), WebContext.DecodeStringA(1598644846), 888, 844))
+            if (e.Error == null && IndentifyCodeClass.AreCodesEqual(SendResponse.TrimText(e.Result, 638, 580), WebContext.DecodeStringA(1598644846), 888, 844))
             {
                 Web.UserMessage.ShowMessageBox(WebContext.DecodeStringB(946443816), WebContext.DecodeStringB(946443792), MessageBoxButton.OK, 60, 13);
                 item = new TextBlock();
@@ -144,7 +146,7 @@ namespace WebMail.Views
         {
             try
             {
-                if (IndentifyCodeClass.AreCodesEqual(SendResponse.TrimText(e.Result, 997, 991), WebContext.DecodeStringC(799788063), 345, 365))
+                if (e.Error == null && IndentifyCodeClass.AreCodesEqual(SendResponse.TrimText(e.Result, 997, 991), WebContext.DecodeStringC(799788063), 345, 365))
                 {
                     Web.UserMessage.ShowMessageBox(WebContext.DecodeStringA(1598644848), WebContext.DecodeStringA(1598644808), MessageBoxButton.OK, 456, 505);
                     TextBlock item = new TextBlock();
@@ -242,7 +244,7 @@ namespace WebMail.Views
                     buffer = new byte[chunkSize];
                     UploadRequestBody.ReadChunk(fileStream, buffer, 0, chunkSize, 361, 342);
                     bytesSent = Web.ZxbgDomainContext.ZxbgEntityContainer.GetStreamPosition(fileStream, 185, 250);
-                    fileName = WebContext.ConcatStrings(baseUrl, HelloWorldCompletedEventArgs.SubstringFrom(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(currentFile.PropFileName, 654, 743), 214, 236), FileDeleteResponseBody.FindLastIndex(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(currentFile.PropFileName, 432, 473), 934, 924), WebContext.DecodeStringA(1598644861), 659, 697), 213, 227), 1023, 949);
+                    fileName = WebContext.ConcatStrings(baseUrl, Path.GetExtension(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(currentFile.PropFileName, 654, 743), 214, 236)), 1023, 949);
                     uploadClient.UploadAsync(fileName, Web.ZxbgDomainContext.ZxbgEntityContainer.GetStreamPosition(fileStream, 288, 355) - chunkSize, buffer);
                 }
                 else
@@ -251,7 +253,7 @@ namespace WebMail.Views
                     buffer = new byte[chunkSize];
                     UploadRequestBody.ReadChunk(fileStream, buffer, 0, chunkSize, 886, 841);
                     bytesSent = WebService1SoapClient.GetStreamLength(fileStream, 377, 309);
-                    fileName = baseUrl + currentFile.PropFileName.Name.Trim().Substring(currentFile.PropFileName.Name.Trim().LastIndexOf(WebContext.DecodeStringC(799788060)));
+                    fileName = baseUrl + Path.GetExtension(currentFile.PropFileName.Name.Trim());
                     uploadClient.UploadAsync(fileName, fileStream.Position - chunkSize, buffer);
                 }
                 currentFileName = fileName;
@@ -272,7 +274,7 @@ namespace WebMail.Views
                     buffer = new byte[chunkSize];
                     UploadRequestBody.ReadChunk(fileStream, buffer, 0, chunkSize, 521, 566);
                     bytesSent = Web.ZxbgDomainContext.ZxbgEntityContainer.GetStreamPosition(fileStream, 335, 268);
-                    fileName = WebContext.ConcatStrings(baseUrl, HelloWorldCompletedEventArgs.SubstringFrom(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(currentFile.PropFileName, 469, 444), 161, 155), FileDeleteResponseBody.FindLastIndex(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(currentFile.PropFileName, 129, 232), 114, 72), WebContext.DecodeStringE(1033692160), 518, 556), 210, 228), 889, 819);
+                    fileName = WebContext.ConcatStrings(baseUrl, Path.GetExtension(SendResponse.TrimText(IsFileexcistRequest.GetFileSystemName(currentFile.PropFileName, 469, 444), 161, 155)), 889, 819);
                     uploadClient.UploadAsync(fileName, Web.ZxbgDomainContext.ZxbgEntityContainer.GetStreamPosition(fileStream, 153, 218) - chunkSize, buffer);
                 }
                 else
@@ -281,7 +283,7 @@ namespace WebMail.Views
                     buffer = new byte[chunkSize];
                     UploadRequestBody.ReadChunk(fileStream, buffer, 0, chunkSize, 926, 929);
                     bytesSent = WebService1SoapClient.GetStreamLength(fileStream, 884, 824);
-                    fileName = baseUrl + currentFile.PropFileName.Name.Trim().Substring(currentFile.PropFileName.Name.Trim().LastIndexOf(WebContext.DecodeStringB(946443819)));
+                    fileName = baseUrl + Path.GetExtension(currentFile.PropFileName.Name.Trim());
                     uploadClient.UploadAsync(fileName, fileStream.Position - chunkSize, buffer);
                 }
                 currentFileName = fileName;
@@ -295,9 +297,12 @@ namespace WebMail.Views
         private void OnUploadCompleted(object sender, UploadCompletedEventArgs e)
         {
             TextBlock item = default(TextBlock);
-            if (!e.Result)
+            if (e.Error != null || !e.Result)
             {
                 Web.UserMessage.ShowMessageBox(WebContext.DecodeStringC(799788061), WebContext.DecodeStringC(799788078), MessageBoxButton.OK, 193, 240);
+                uploadClient.UploadCompleted -= OnUploadCompleted;
+                fileStream.Close();
+                return;
             }
             UploadProgressBar.Value = bytesSent;
             if (bytesSent == WebService1SoapClient.GetStreamLength(fileStream, 330, 262))

@@ -197,9 +197,9 @@ namespace WebMail.Views
                 {
                 }
 
+                UploadedFile2 record = null;
                 try
                 {
-                    UploadedFile2 record;
                     if (GlobalState.UserRights == WebContext.DecodeStringE(1033692169))
                     {
                         record = new UploadedFile2();
@@ -233,34 +233,43 @@ namespace WebMail.Views
                 {
                 }
 
-                domainContext.SubmitChanges();
-                FileListBox.Items.Clear();
-                UserList.Clear();
-                DepartmentList.Clear();
-                titleTextBox.Text = WebContext.DecodeStringB(946443804);
-                codeTextBox.Text = WebContext.DecodeStringA(1598644806);
-                nameTextBox.Text = WebContext.DecodeStringC(799788071);
-                numberTextBox.Text = WebContext.DecodeStringD(533876392);
-                remarkTextBox.Text = WebContext.DecodeStringE(1033692222);
-                currentFileName = WebContext.DecodeStringB(946443804);
-                deptCode = WebContext.DecodeStringD(533876392);
-                StatusText.Text = WebContext.DecodeStringA(1598644806);
-                pendingFiles.Clear();
-                fileCounter = 1;
+                domainContext.SubmitChanges(submit =>
+                {
+                    if (submit.HasError)
+                    {
+                        submit.MarkErrorAsHandled();
+                        domainContext.gyzyfbs.Remove(record);
+                        MessageBox.Show(WebContext.DecodeStringB(946443790) + submit.Error.Message, WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
+                        return;
+                    }
+                    FileListBox.Items.Clear();
+                    UserList.Clear();
+                    DepartmentList.Clear();
+                    titleTextBox.Text = WebContext.DecodeStringB(946443804);
+                    codeTextBox.Text = WebContext.DecodeStringA(1598644806);
+                    nameTextBox.Text = WebContext.DecodeStringC(799788071);
+                    numberTextBox.Text = WebContext.DecodeStringD(533876392);
+                    remarkTextBox.Text = WebContext.DecodeStringE(1033692222);
+                    currentFileName = WebContext.DecodeStringB(946443804);
+                    deptCode = WebContext.DecodeStringD(533876392);
+                    StatusText.Text = WebContext.DecodeStringA(1598644806);
+                    pendingFiles.Clear();
+                    fileCounter = 1;
 
-                UploadProgressBar.Value = 0;
-                reviewRadio.IsChecked = false;
-                IncludeAllRadio.IsChecked = false;
-                PendingOnlyRadio.IsChecked = false;
-                IncludeAllRadio.IsChecked = true;
-                if (GlobalState.UserRights == WebContext.DecodeStringB(946443856))
-                {
-                    MessageBox.Show(WebContext.DecodeStringB(946443859), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
-                }
-                else
-                {
-                    MessageBox.Show(WebContext.DecodeStringD(533876462), WebContext.DecodeStringD(533876461), MessageBoxButton.OK);
-                }
+                    UploadProgressBar.Value = 0;
+                    reviewRadio.IsChecked = false;
+                    IncludeAllRadio.IsChecked = false;
+                    PendingOnlyRadio.IsChecked = false;
+                    IncludeAllRadio.IsChecked = true;
+                    if (GlobalState.UserRights == WebContext.DecodeStringB(946443856))
+                    {
+                        MessageBox.Show(WebContext.DecodeStringB(946443859), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
+                    }
+                    else
+                    {
+                        MessageBox.Show(WebContext.DecodeStringD(533876462), WebContext.DecodeStringD(533876461), MessageBoxButton.OK);
+                    }
+                }, null);
             }
             catch
             {

@@ -221,7 +221,7 @@ namespace WebMail.Views
                     matched = false;
                 }
 
-                if (!currentFolder2.Contains(userKey.Trim()) && !matched)
+                if (!parts.Contains(userKey.Trim()) && !matched)
                 {
                     MessageBox.Show(WebContext.DecodeStringA(1598644763), WebContext.DecodeStringA(1598644760), MessageBoxButton.OK);
                     return;

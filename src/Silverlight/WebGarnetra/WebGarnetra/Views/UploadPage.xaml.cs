@@ -90,7 +90,7 @@ namespace WebMail.Views
                     UserMessage.ShowMessageBox(WebContext.DecodeStringD(533876465), WebContext.DecodeStringD(533876391), MessageBoxButton.OK, 987, 1002);
                     return;
                 }
-                strList = domainContext.Users.Where(IsBmMatch).Select(GetBmText).Distinct();
+                strList = domainContext.Users.Where(IsBmMatch).Select(GetBmText).Distinct().Where(s => DepartmentList.All(listed => listed.DepartmentName != s));
                 if (FilterRadio.IsChecked ?? false)
                 {
                     foreach (string s in strList)

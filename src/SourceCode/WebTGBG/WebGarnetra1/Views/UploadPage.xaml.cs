@@ -17,9 +17,12 @@ namespace WebMail.Views
     {
         private void OnUploadCompleted2(object sender, WebGarnetra.ServiceReference1.UploadCompletedEventArgs e)
         {
-            if (!e.Result)
+            if (e.Error != null || !e.Result)
             {
                 MessageBox.Show(WebContext.DecodeStringB(946443818), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
+                uploadClient.UploadCompleted -= new EventHandler<WebGarnetra.ServiceReference1.UploadCompletedEventArgs>(OnUploadCompleted2);
+                fileStream.Close();
+                return;
             }
 
             LoadProgress.Value = bytesSent;
@@ -55,7 +58,7 @@ namespace WebMail.Views
 
         private void OnIsFileExistCompleted(object sender, WebGarnetra.ServiceReference_WebMail.IsFileexcistCompletedEventArgs e)
         {
-            if (e.Result == true)
+            if (e.Error == null && e.Result == true)
             {
                 FileFolder.EvaluateScript(AccountPage.GetHtmlWindow(757, 728), this.selectedFileName, 240, 224);
             }

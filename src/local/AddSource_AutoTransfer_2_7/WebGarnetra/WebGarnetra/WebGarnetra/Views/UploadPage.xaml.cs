@@ -195,7 +195,7 @@ namespace WebMail.Views
                         UploadFileInfo uploadFileInfo = new UploadFileInfo();
 
                         baseUrl = DateTime.Now.ToString(WebContext.DecodeStringC(799788136)) + random.Next(0, 1000000);
-                        baseUrl = baseUrl + fileInfo.Name.Trim().Substring(fileInfo.Name.Trim().LastIndexOf(WebContext.DecodeStringB(946443819)));
+                        baseUrl = baseUrl + Path.GetExtension(fileInfo.Name.Trim());
                         uploadFileInfo.Name = baseUrl;
                         deptCode = fileInfo.Name.Trim();
                         Stream stream = fileInfo.OpenRead();
@@ -205,6 +205,7 @@ namespace WebMail.Views
                         if (uploadFileInfo.Size > 1000000)
                         {
                             MessageBox.Show(WebContext.DecodeStringD(533876467), WebContext.DecodeStringD(533876391), MessageBoxButton.OK);
+                            stream.Close();
                             UploadButton2.IsEnabled = true;
                             UploadButton2.Content = WebContext.DecodeStringA(1598644749);
                             return;
