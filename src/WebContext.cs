@@ -19,8 +19,7 @@ namespace WebGarnetra
         {
             get
             {
-                WebContext context = (WebContext)ZxbgDomainContext.ZxbgEntityContainer.GetCurrentWebContext(753, 655);
-                return context;
+                return (WebContext)ZxbgDomainContext.ZxbgEntityContainer.GetCurrentWebContext(753, 655);
             }
         }
     }
