@@ -1,4 +1,4 @@
-// The client of Service1.svc (ActionUpload, binary message encoding) on the contract in src/ServiceReference2.cs.
+// The client of Service1.svc (ActionUpload, binary message encoding) on the contract in Service1.cs.
 namespace WebGarnetra.ServiceReference2
 {
     using System;

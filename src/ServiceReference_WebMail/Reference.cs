@@ -1,4 +1,4 @@
-// The client of WebMailService.asmx (Send, FileDelete, IsFileexcist) on the contract in src/ServiceReference4.cs.
+// The client of WebMailService.asmx (Send, FileDelete, IsFileexcist) on the contract in WebMailServiceSoap.cs.
 namespace WebGarnetra.ServiceReference_WebMail
 {
     using System;
