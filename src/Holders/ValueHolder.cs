@@ -1,4 +1,3 @@
-// WebGarnetra.cs
 using System;
 using System.Collections.Generic;
 
@@ -6,16 +5,16 @@ namespace Holders
 {
     internal sealed class ValueHolder<T>
     {
-        private readonly T fk;
+        private readonly T _value;
 
         public ValueHolder(T value)
         {
-            this.fk = value;
+            this._value = value;
         }
 
         public T GetValue()
         {
-            return fk;
+            return _value;
         }
 
         public override string ToString()
@@ -25,11 +24,10 @@ namespace Holders
 
             WebGarnetra.About.AppendText(builder, WebGarnetra.WebContext.DecodeStringE(1033692288), 578, 565);
 
-            WebGarnetra.ServiceReference_WebMail.SendRequest.AppendText(builder, fk, 611, 632);
+            WebGarnetra.ServiceReference_WebMail.SendRequest.AppendText(builder, _value, 611, 632);
 
             WebGarnetra.About.AppendText(builder, WebGarnetra.WebContext.DecodeStringE(1033692294), 954, 973);
-            var s = builder.ToString();
-            return s;
+            return builder.ToString();
         }
         public override bool Equals(object obj)
         {
@@ -37,14 +35,14 @@ namespace Holders
             var o = obj as ValueHolder<T>;
             return
                 o != null &&
-                EqualityComparer<T>.Default.Equals(this.fk, o.fk);
+                EqualityComparer<T>.Default.Equals(this._value, o._value);
         }
 
         public override int GetHashCode()
         {
             int hashCode = 1827440730;
             hashCode = hashCode * -1521134295
-                + EqualityComparer<T>.Default.GetHashCode(this.fk);
+                + EqualityComparer<T>.Default.GetHashCode(this._value);
             return hashCode;
         }
     }
