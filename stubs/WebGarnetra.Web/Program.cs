@@ -1,4 +1,4 @@
-// Replacement of WebGarnetra's web server, which is not in the first commit: it serves what the client calls, on 127.0.0.1.
+// Replacement of WebGarnetra's web server: it serves what the client calls, on 127.0.0.1.
 // Settings (command line --Name=value, or environment WEBGARNETRA_Name): Port, DataFolder, UploadFolder, MailDropFolder.
 namespace WebGarnetra.Web;
 

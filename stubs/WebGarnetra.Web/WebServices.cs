@@ -1,4 +1,4 @@
-// Replacement of the product's web services, not in the first commit: WebMailService.asmx (Send, FileDelete, IsFileexcist)
+// Replacement of the product's web services: WebMailService.asmx (Send, FileDelete, IsFileexcist)
 // and WebService1.asmx (Upload) through SoapCore; Service1.svc (ActionUpload), whose client speaks WCF's binary message
 // encoding, through that encoder; the uploaded files under /Files/.
 using System.Net.Mail;

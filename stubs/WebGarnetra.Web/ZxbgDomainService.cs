@@ -1,4 +1,4 @@
-// Replacement of the product's RIA domain service ZxbgDomainService (not in the first commit), behind both contexts' addresses.
+// Replacement of the product's RIA domain service ZxbgDomainService, behind both contexts' addresses.
 // Wire format, spoken with the RIA client stand-in (stubs/Silverlight/DomainContext.cs); {svc} is
 // /ClientBin/WebGarnetra-ZxbgDomainService.svc or /ClientBin/Web-ZxbgDomainService.svc (the contexts' relative uris resolved
 // against Host.Source .../ClientBin/WebGarnetra.xap):
@@ -16,10 +16,10 @@ namespace WebGarnetra.Web;
 
 public static class ZxbgDomainService
 {
-    /// <summary>The client's admin account (analysis/strings.tsv: A1598644793, B946443923, C799788203, D533876261, E1033692232).</summary>
+    /// <summary>The client's admin account, as its string table (WebContext.DecodeStringA to E) holds it.</summary>
     public const string AdminUserName = "admin";
 
-    /// <summary>The administrator role (strings.tsv: A1598644934, B946443789, C799788081, D533876354, E1033692343).</summary>
+    /// <summary>The administrator role, as the client's string table holds it.</summary>
     public const string AdminRole = "管理员";
 
     /// <summary>The administrator's password. Stored in UserProfile.Memo (mm) as the client stores passwords:
