@@ -22,7 +22,7 @@ public static class ZxbgDomainService
     /// <summary>The administrator role, as the client's string table holds it.</summary>
     public const string AdminRole = "管理员";
 
-    /// <summary>The administrator's password. Stored in UserProfile.Memo (mm) as the client stores passwords:
+    /// <summary>The administrator's password. Stored in UserProfile.Password (mm) as the client stores passwords:
     /// CryptoHelper.Encrypt(ConvertSQL(password), GlobalState.salt, GlobalState.Password), which for this one is AdminPasswordStored.</summary>
     public const string AdminPassword = "123456";
 

@@ -33,7 +33,7 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
     private static void Seed(ZxbgDomainContext context)
     {
         for (int i = 1; i <= 7; i++)
-            context.Users.Add(new UserProfile { UserName = "u" + i, FullName = "用户" + i, Permission = "1", IsActive = i % 2 == 1, email = "u" + i + "@example.com", Code = "KT1" });
+            context.Users.Add(new UserProfile { UserName = "u" + i, FullName = "用户" + i, Permission = "1", IsActive = i % 2 == 1, email = "u" + i + "@example.com", Department = "KT1" });
         context.PublicClassifications.Add(new FileCategory { CategoryCode = "论文", CategoryName = "题目|类型|作者|单位|关键词", CategoryDescription = " |期刊，会议| | | " });
         context.PublicClassifications.Add(new FileCategory { CategoryCode = "专利", CategoryName = "名称|编号", CategoryDescription = " | " });
         context.PublicClassifications.Add(new FileCategory { CategoryCode = "项目", CategoryName = "名称|负责人", CategoryDescription = " | " });
@@ -150,7 +150,7 @@ public sealed class ApprovalPageTests : IClassFixture<ServerFixture>
     {
         Open();
         var context = Load();
-        context.Users.Add(new UserProfile { UserName = "temp", FullName = "临时", Permission = "1", email = "temp@example.com", Code = "KT1" });
+        context.Users.Add(new UserProfile { UserName = "temp", FullName = "临时", Permission = "1", email = "temp@example.com", Department = "KT1" });
         Submit(context);
         Run("navigate /Views/Qxsh", "click Button4");
         Run("select DataGrid " + (Rows("DataGrid").Count - 1), "answer Cancel", "click DeleteUserButton");

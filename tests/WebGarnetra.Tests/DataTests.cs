@@ -39,7 +39,7 @@ public sealed class DataTests : IClassFixture<ServerFixture>
         var context = LoadAll();
         var admin = Assert.Single(context.Users);
         Assert.Equal(ZxbgDomainService.AdminUserName, admin.UserName);
-        Assert.Equal(CryptoHelper.Encrypt(ZxbgDomainService.AdminPassword, GlobalState.salt, GlobalState.Password), admin.Memo);
+        Assert.Equal(CryptoHelper.Encrypt(ZxbgDomainService.AdminPassword, GlobalState.salt, GlobalState.Password), admin.Password);
         Assert.True(admin.IsActive);
         Assert.Contains(context.UserPermissions, p => p.Name == admin.Permission);
         Assert.Empty(context.DailyAccounts);

@@ -34,8 +34,8 @@ public sealed class UploadPageTests(ServerFixture fixture) : IClassFixture<Serve
             // 通知: a free-text field and two option lists; 制度: five free-text fields.
             context.gyfls.Add(new FileCategory { CategoryCode = "通知", CategoryName = "文号|类型|年度", CategoryDescription = " |通知，通告，公告|2013、2014" });
             context.gyfls.Add(new FileCategory { CategoryCode = "制度", CategoryName = "甲|乙|丙|丁|戊", CategoryDescription = " | | | | " });
-            context.Users.Add(new WebMail.Web.UserProfile { UserName = "zhangsan", FullName = "张三", Code = "办公室", IsActive = true, Permission = "1" });
-            context.Users.Add(new WebMail.Web.UserProfile { UserName = "lisi", FullName = "李四", Code = "财务科", IsActive = true, Permission = "人员" });
+            context.Users.Add(new WebMail.Web.UserProfile { UserName = "zhangsan", FullName = "张三", Department = "办公室", IsActive = true, Permission = "1" });
+            context.Users.Add(new WebMail.Web.UserProfile { UserName = "lisi", FullName = "李四", Department = "财务科", IsActive = true, Permission = "人员" });
             Submit(context);
         }
     }

@@ -36,9 +36,9 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
             Directory.Delete(folder, true);
         var cz = Load();
         cz.Departments.Add(new NewsItem { Author = "总经理部", Title = "办公室", Content = "文书组" });
-        cz.Users.Add(new User { UserName = "li", FullName = "李四", Code = "总经理部/办公室", email = "li@localhost", Memo = Secret("abc"), Permission = "人员", IsActive = true });
-        cz.Users.Add(new User { UserName = "wu", FullName = "李五", Code = "总经理部/办公室", Memo = Secret("abc"), IsActive = false });
-        for (int i = 0; i < users; i++) cz.Users.Add(new User { UserName = "u" + i, FullName = "u", Code = "u0", Memo = "" });
+        cz.Users.Add(new User { UserName = "li", FullName = "李四", Department = "总经理部/办公室", email = "li@localhost", Password = Secret("abc"), Permission = "人员", IsActive = true });
+        cz.Users.Add(new User { UserName = "wu", FullName = "李五", Department = "总经理部/办公室", Password = Secret("abc"), IsActive = false });
+        for (int i = 0; i < users; i++) cz.Users.Add(new User { UserName = "u" + i, FullName = "u", Department = "u0", Password = "" });
         if (count != null) cz.DailyAccounts.Add(new Contact { DisplayName = Secret(count) });
         cz.SubmitChanges();
         Dispatcher.Current.RunUntilIdle();
@@ -158,7 +158,7 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
         Register("zhang");
         Assert.Contains("用户“zhang”注册成功，请等待管理员审核！", Written());
         User stored = Load().Users.Single(u => u.UserName == "zhang");
-        Assert.Equal((false, "总经理部/办公室/文书组", "人员", Secret("pw")), (stored.IsActive, stored.Code, stored.Permission, stored.Memo));
+        Assert.Equal((false, "总经理部/办公室/文书组", "人员", Secret("pw")), (stored.IsActive, stored.Department, stored.Permission, stored.Password));
         Register("zhang");
         Assert.Contains("用户名“zhang”已存在，请更换用户名！", Written());
         Register("sidharth");
@@ -178,7 +178,7 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
         Run("type PhoneInput 13800000000", "type EmailInput admin@localhost", "type RemarkInput " + Code("AvatarImage"), "click SaveButton");
         Assert.Contains("管理员信息修改成功！", Written());
         User admin = Load().Users.Single(u => u.UserName == "admin");
-        Assert.Equal(("13800000000", "admin@localhost", true, Secret("123456")), (admin.MobileNumber, admin.email, admin.IsActive, admin.Memo));
+        Assert.Equal(("13800000000", "admin@localhost", true, Secret("123456")), (admin.MobileNumber, admin.email, admin.IsActive, admin.Password));
     }
 
     [Fact]

@@ -18,7 +18,7 @@ namespace WebMail.Views
         private bool ValidateTextBlock(UserProfile user)
         {
             TextBlock selected = (TextBlock)FileListPage2.GetSelectedItemValue(FilterComboBox, 843, 818);
-            return IndentifyCodeClass.AreCodesEqual(user.Code, UploadFileInfo.GetText(selected, 530, 569), 291, 279)
+            return IndentifyCodeClass.AreCodesEqual(user.Department, UploadFileInfo.GetText(selected, 530, 569), 291, 279)
                 && user.IsActive == true;
         }
 

@@ -66,7 +66,7 @@ namespace WebMail.Views
         {
             try
             {
-                IEnumerable<string> Sfs = from p in this.cz.Users.OrderBy(q => q.Code.Substring(0, 2)) select p.Code;
+                IEnumerable<string> Sfs = from p in this.cz.Users.OrderBy(q => q.Department.Substring(0, 2)) select p.Department;
                 this.SearchCombo.Items.Clear();
                 foreach (string sf in Sfs.Distinct())
                 {
@@ -241,7 +241,7 @@ namespace WebMail.Views
             }
             try
             {
-                IEnumerable<UserProfile> yhs3 = this.cz.Users.Where(p => p.UserName.Trim() == loginName && p.Memo == CryptoHelper.Encrypt(plainPassword, GlobalState.salt, GlobalState.Password) && p.IsActive == true);
+                IEnumerable<UserProfile> yhs3 = this.cz.Users.Where(p => p.UserName.Trim() == loginName && p.Password == CryptoHelper.Encrypt(plainPassword, GlobalState.salt, GlobalState.Password) && p.IsActive == true);
                 if (yhs3.Count() == 0)
                 {
                     MessageBox.Show(WebContext.DecodeStringC(799788205), WebContext.DecodeStringC(799788078), MessageBoxButton.OK);
@@ -252,7 +252,7 @@ namespace WebMail.Views
                 GlobalState.UserName = loginName;
                 GlobalState.DisplayName = yhs3.First().FullName.Trim();
                 GlobalState.email = yhs3.First().email.Trim();
-                GlobalState.DepartmentCode = yhs3.First().Code.Trim();
+                GlobalState.DepartmentCode = yhs3.First().Department.Trim();
                 if (loginName == WebContext.DecodeStringE(1033692232))
                 {
                     GlobalState.UserRights = WebContext.DecodeStringE(1033692343);
@@ -636,9 +636,9 @@ namespace WebMail.Views
                 }
                 UserProfile yh2 = new UserProfile();
                 yh2.UserName = textzsxm;
-                yh2.Code = textbm1;
+                yh2.Department = textbm1;
                 yh2.email = email;
-                yh2.Memo = textpass;
+                yh2.Password = textpass;
                 yh2.Permission = textqx;
                 yh2.IsActive = false;
                 yh2.MobileNumber = phone;
@@ -666,12 +666,12 @@ namespace WebMail.Views
             {
                 IEnumerable<UserProfile> yh1 = this.cz.Users.Where(p => p.UserName == GlobalState.UserName);
                 this.NewUsernameInput.Text = yh1.First().UserName;
-                this.NewPasswordInput.Password = qm.Decrypt(yh1.First().Memo, GlobalState.salt, GlobalState.Password);
+                this.NewPasswordInput.Password = qm.Decrypt(yh1.First().Password, GlobalState.salt, GlobalState.Password);
                 this.ConfirmPasswordInput.Password = this.NewPasswordInput.Password;
                 this.RealNameInput.Text = yh1.First().FullName;
                 this.PhoneInput.Text = yh1.First().MobileNumber;
                 this.EmailInput.Text = yh1.First().email;
-                this.WelcomeText.Text = WebContext.DecodeStringA(1598644941) + yh1.First().Code;
+                this.WelcomeText.Text = WebContext.DecodeStringA(1598644941) + yh1.First().Department;
                 this.SelectedFileText.Text = WebContext.DecodeStringB(946443932) + yh1.First().Permission;
                 try
                 {
@@ -683,7 +683,7 @@ namespace WebMail.Views
                 catch
                 {
                 }
-                textbm1 = yh1.First().Code;
+                textbm1 = yh1.First().Department;
                 textqx = yh1.First().Permission;
             }
             catch (Exception ex)
@@ -788,9 +788,9 @@ namespace WebMail.Views
                     photo = WebContext.DecodeStringC(799788206) + this.UploadPath;
                 }
                 IEnumerable<UserProfile> yhs1 = this.cz.Users.Where(p => p.UserName == textzhanghao);
-                yhs1.First().Code = textbm1;
+                yhs1.First().Department = textbm1;
                 yhs1.First().email = email;
-                yhs1.First().Memo = textpass;
+                yhs1.First().Password = textpass;
                 yhs1.First().Permission = textqx;
                 yhs1.First().IsActive = isActive;
                 yhs1.First().MobileNumber = phone;
@@ -863,7 +863,7 @@ namespace WebMail.Views
                 this.SendButton.Content = WebContext.DecodeStringA(1598644933);
                 Webmail.SendCompleted -= new EventHandler<SendCompletedEventArgs>(Webmail_SendCompleted);
                 Webmail.SendCompleted += new EventHandler<SendCompletedEventArgs>(Webmail_SendCompleted);
-                string password = qm.Decrypt(yhs.First().Memo, GlobalState.salt, GlobalState.Password);
+                string password = qm.Decrypt(yhs.First().Password, GlobalState.salt, GlobalState.Password);
                 string from = WebContext.DecodeStringB(946443799);
                 string to = yhs.First().email;
                 string option1 = WebContext.DecodeStringE(1033692345);
@@ -912,13 +912,13 @@ namespace WebMail.Views
                         MessageBox.Show(WebContext.DecodeStringA(1598644953), WebContext.DecodeStringA(1598644808), MessageBoxButton.OK);
                         return;
                     }
-                    result2 = this.cz.Users.Where(p => p.FullName.Contains(name) && p.Code.Contains(code) && p.IsActive == true).Distinct();
+                    result2 = this.cz.Users.Where(p => p.FullName.Contains(name) && p.Department.Contains(code) && p.IsActive == true).Distinct();
                 }
                 else if (this.FilterActiveRadio.IsChecked.Value)
                 {
                     if (name != string.Empty && code != string.Empty)
                     {
-                        result2 = this.cz.Users.Where(p => (p.FullName.Contains(name) || p.Code.Contains(code)) && p.IsActive == true).Distinct();
+                        result2 = this.cz.Users.Where(p => (p.FullName.Contains(name) || p.Department.Contains(code)) && p.IsActive == true).Distinct();
                     }
                     else if (name != string.Empty)
                     {
@@ -926,7 +926,7 @@ namespace WebMail.Views
                     }
                     else if (code != string.Empty)
                     {
-                        result2 = this.cz.Users.Where(p => p.Code.Contains(code) && p.IsActive == true).Distinct();
+                        result2 = this.cz.Users.Where(p => p.Department.Contains(code) && p.IsActive == true).Distinct();
                     }
                     else
                     {
@@ -950,7 +950,7 @@ namespace WebMail.Views
 
         private void loadUsers_Completed(object sender, EventArgs e)
         {
-            IEnumerable<string> Sfs = from p in this.cz.Users.OrderBy(q => q.Code.Substring(0, 2)) select p.Code;
+            IEnumerable<string> Sfs = from p in this.cz.Users.OrderBy(q => q.Department.Substring(0, 2)) select p.Department;
             this.SearchCombo.Items.Clear();
             foreach (string sf in Sfs.Distinct())
             {

@@ -118,7 +118,7 @@ namespace WebMail.Views
                 IEnumerable<UserProfile> person_loginuser = domainContext.Users.Where(p => p.UserName == fbyh);
                 if (person_loginuser.Count() > 0)
                 {
-                    BtLabel.Text = "申请发布用户:" + fbyh + " " + person_loginuser.First().FullName.Trim() + "(" + person_loginuser.First().Code.Trim() + ")";
+                    BtLabel.Text = "申请发布用户:" + fbyh + " " + person_loginuser.First().FullName.Trim() + "(" + person_loginuser.First().Department.Trim() + ")";
                     GlobalState.dfyhemail = person_loginuser.First().email.Trim();
                     GlobalState.PeerUserName = person_loginuser.First().UserName.Trim();
                     GlobalState.PeerDisplayName = person_loginuser.First().FullName.Trim();
@@ -142,7 +142,7 @@ namespace WebMail.Views
                 IEnumerable<UserProfile> person = domainContext.Users.Where(p => p.UserName == code);
                 if (person.Count() > 0)
                 {
-                    ReportTitleText.Text = "用户：" + code + " " + person.First().FullName.Trim() + "(" + person.First().Code.Trim() + ")";
+                    ReportTitleText.Text = "用户：" + code + " " + person.First().FullName.Trim() + "(" + person.First().Department.Trim() + ")";
                 }
                 else
                 {

@@ -13,13 +13,13 @@ namespace WebMail.Web {
     /// </summary>
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/WebGarnetra.Web")]
     public sealed partial class UserProfile : Entity {
-        private string _code;
+        private string _department;
         
         private string _email;
         
         private long _iD;
         
-        private string _memo;
+        private string _password;
         
         private string _permission;
         
@@ -45,16 +45,16 @@ namespace WebMail.Web {
         
         [DataMember(Name="bm")]
         [StringLength(50)]
-        public string Code {
+        public string Department {
             get {
-                return this._code;
+                return this._department;
             }
             set {
-                if ((this._code != value)) {
-                    this.RaiseDataMemberChanging("Code");
-                    this.ValidateProperty("Code", value);
-                    this._code = value;
-                    this.RaiseDataMemberChanged("Code");
+                if ((this._department != value)) {
+                    this.RaiseDataMemberChanging("Department");
+                    this.ValidateProperty("Department", value);
+                    this._department = value;
+                    this.RaiseDataMemberChanged("Department");
                 }
             }
         }
@@ -98,16 +98,16 @@ namespace WebMail.Web {
         
         [DataMember(Name="mm")]
         [StringLength(200)]
-        public string Memo {
+        public string Password {
             get {
-                return this._memo;
+                return this._password;
             }
             set {
-                if ((this._memo != value)) {
-                    this.RaiseDataMemberChanging("Memo");
-                    this.ValidateProperty("Memo", value);
-                    this._memo = value;
-                    this.RaiseDataMemberChanged("Memo");
+                if ((this._password != value)) {
+                    this.RaiseDataMemberChanging("Password");
+                    this.ValidateProperty("Password", value);
+                    this._password = value;
+                    this.RaiseDataMemberChanged("Password");
                 }
             }
         }

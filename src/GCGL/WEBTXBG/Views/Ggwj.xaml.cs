@@ -13,12 +13,12 @@ namespace WebMail.Views
     {
         private static string DecodeBmPath(WebMail.Web.UserProfile user)
         {
-            return user.Code.Substring(0, 2);
+            return user.Department.Substring(0, 2);
         }
 
         private static string GetBm(WebMail.Web.UserProfile user)
         {
-            return user.Code;
+            return user.Department;
         }
 
         private static bool HasFlsm(WebMail.Web.FileCategory category)
@@ -43,7 +43,7 @@ namespace WebMail.Views
 
         private bool IsUploadAllowed(WebMail.Web.UserProfile user)
         {
-            return user.Code == ((TextBlock)ListCombo.SelectedItem).Text && user.IsActive == true;
+            return user.Department == ((TextBlock)ListCombo.SelectedItem).Text && user.IsActive == true;
         }
 
         private bool IsFlsmMatch(WebMail.Web.FileCategory category)
@@ -113,17 +113,17 @@ namespace WebMail.Views
 
         private static string GetBmValue(WebMail.Web.UserProfile user)
         {
-            return user.Code;
+            return user.Department;
         }
 
         private bool IsBmMatch(WebMail.Web.UserProfile user)
         {
-            return user.Code == ((TextBlock)SummaryCombo.SelectedItem).Text;
+            return user.Department == ((TextBlock)SummaryCombo.SelectedItem).Text;
         }
 
         private static string GetBmText(WebMail.Web.UserProfile user)
         {
-            return user.Code;
+            return user.Department;
         }
 
         private static bool IsSqEnabled(WebGarnetra.UserProfile user)
@@ -263,17 +263,17 @@ namespace WebMail.Views
 
         private bool IsBmMatchAlt(WebMail.Web.UserProfile user)
         {
-            return user.Code == ((TextBlock)DepartmentComboBox.SelectedItem).Text;
+            return user.Department == ((TextBlock)DepartmentComboBox.SelectedItem).Text;
         }
 
         private static string GetBmRaw(WebMail.Web.UserProfile user)
         {
-            return user.Code;
+            return user.Department;
         }
 
         private static string GetBmSource(WebMail.Web.UserProfile user)
         {
-            return user.Code;
+            return user.Department;
         }
     }
 }

@@ -181,7 +181,7 @@ namespace WebMail.Views
                         WebContext.DecodeStringE(1033692280),
                         users.First().FullName.Trim(),
                         WebContext.DecodeStringE(1033692281),
-                        users.First().Code.Trim(),
+                        users.First().Department.Trim(),
                         WebContext.DecodeStringE(1033692282)
                     });
                 }
