@@ -35,7 +35,7 @@ public sealed class UserManagementTests(ServerFixture fixture) : IClassFixture<S
         foreach (string folder in new[] { "data", "files", "mail" }.Select(f => Path.Combine(fixture.Folder, f)).Where(Directory.Exists))
             Directory.Delete(folder, true);
         var cz = Load();
-        cz.Departments.Add(new NewsItem { Author = "总经理部", Title = "办公室", Content = "文书组" });
+        cz.Departments.Add(new NewsItem { Level1 = "总经理部", Level2 = "办公室", Level3 = "文书组" });
         cz.Users.Add(new User { UserName = "li", FullName = "李四", Department = "总经理部/办公室", email = "li@localhost", Password = Secret("abc"), Permission = "人员", IsActive = true });
         cz.Users.Add(new User { UserName = "wu", FullName = "李五", Department = "总经理部/办公室", Password = Secret("abc"), IsActive = false });
         for (int i = 0; i < users; i++) cz.Users.Add(new User { UserName = "u" + i, FullName = "u", Department = "u0", Password = "" });

@@ -77,7 +77,7 @@ namespace WebMail.Views
         #region 部门处理
         void BmChange()
         {
-            var bms = from a in Domain.Departments select new { a.Author };
+            var bms = from a in Domain.Departments select new { a.Level1 };
             this.PrimaryCombo.Items.Clear();
             this.Level1Combo.Items.Clear();
             this.StatusCombo.Items.Clear();
@@ -92,34 +92,34 @@ namespace WebMail.Views
             {
                 tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = item.Author;
+                tb.Text = item.Level1;
                 this.PrimaryCombo.Items.Add(tb);
 
                 tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = item.Author;
+                tb.Text = item.Level1;
                 this.Level1Combo.Items.Add(tb);
 
                 tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = item.Author;
+                tb.Text = item.Level1;
                 this.StatusCombo.Items.Add(tb);
 
                 tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = item.Author;
+                tb.Text = item.Level1;
                 this.Level3Combo.Items.Add(tb);
 
                 tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = item.Author;
+                tb.Text = item.Level1;
                 this.GroupCombo.Items.Add(tb);
             }
         }
 
         void BmChange(string bm , ComboBox comboBox)
         {
-            var bms = from a in this.Domain.Departments where a.Author == bm && a.Title != null select new { a.Title };
+            var bms = from a in this.Domain.Departments where a.Level1 == bm && a.Level2 != null select new { a.Level2 };
             comboBox.Items.Clear();
 
             TextBlock tb;
@@ -127,14 +127,14 @@ namespace WebMail.Views
             {
                 tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = item.Title;
+                tb.Text = item.Level2;
                 comboBox.Items.Add(tb);
             }
         }
 
         void BmChange(string bm , string fl, ComboBox comboBox)
         {
-            var bms = from a in this.Domain.Departments where a.Author == bm && a.Title == fl && a.Content != null select new { a.Content };
+            var bms = from a in this.Domain.Departments where a.Level1 == bm && a.Level2 == fl && a.Level3 != null select new { a.Level3 };
             comboBox.Items.Clear();
 
             TextBlock tb;
@@ -142,7 +142,7 @@ namespace WebMail.Views
             {
                 tb = new TextBlock();
                 tb.FontSize = 12;
-                tb.Text = item.Content;
+                tb.Text = item.Level3;
                 comboBox.Items.Add(tb);
             }
         }
@@ -193,12 +193,12 @@ namespace WebMail.Views
 
                 bm = this.mydClass.ConvertSQL(this.KeywordBox.Text.Trim());
 
-                IEnumerable<NewsItem> filebms = from a in this.Domain.Departments where a.Author.Trim() == bm select a;
+                IEnumerable<NewsItem> filebms = from a in this.Domain.Departments where a.Level1.Trim() == bm select a;
 
                 if (filebms.Count() == 0)
                 {
                     NewsItem bms = new NewsItem();
-                    bms.Author = bm;
+                    bms.Level1 = bm;
                     this.Domain.Departments.Add(bms);
                     this.Domain.SubmitChanges(submit =>
                     {
@@ -255,26 +255,26 @@ namespace WebMail.Views
                     return;
                 }
 
-                IEnumerable<NewsItem> file = from a in this.Domain.Departments where a.Author == zt && a.Title == bm select a;
+                IEnumerable<NewsItem> file = from a in this.Domain.Departments where a.Level1 == zt && a.Level2 == bm select a;
                 if (file.Count() > 0)
                 {
                     MessageBox.Show(WebContext.DecodeStringE(1033692204), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK);
                     return;
                 }
 
-                file = from a in this.Domain.Departments where a.Author == zt && a.Title == null select a;
+                file = from a in this.Domain.Departments where a.Level1 == zt && a.Level2 == null select a;
                 try
                 {
                     if (file.Count() > 0)
                     {
-                        file.First().Title = bm;
+                        file.First().Level2 = bm;
                         this.Domain.SubmitChanges();
                     }
                     else
                     {
                         NewsItem bmsmodel = new NewsItem();
-                        bmsmodel.Title = bm;
-                        bmsmodel.Author = zt;
+                        bmsmodel.Level2 = bm;
+                        bmsmodel.Level1 = zt;
                         this.Domain.Departments.Add(bmsmodel);
                         this.Domain.SubmitChanges();
                     }
@@ -368,27 +368,27 @@ namespace WebMail.Views
                 }
                 bm = this.Level1Input.Text.Trim();
 
-                IEnumerable<NewsItem> fileold = from a in this.Domain.Departments where a.Author == zt && a.Title == fl && a.Content == bm select a;
+                IEnumerable<NewsItem> fileold = from a in this.Domain.Departments where a.Level1 == zt && a.Level2 == fl && a.Level3 == bm select a;
                 if (fileold.Count() > 0)
                 {
                     MessageBox.Show(WebContext.DecodeStringE(1033692205), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK);
                     return;
                 }
 
-                fileold = from a in this.Domain.Departments where a.Author == zt && a.Title == fl && a.Content == null select a;
+                fileold = from a in this.Domain.Departments where a.Level1 == zt && a.Level2 == fl && a.Level3 == null select a;
                 try
                 {
                     if (fileold.Count() > 0)
                     {
-                        fileold.First().Content = bm;
+                        fileold.First().Level3 = bm;
                         this.Domain.SubmitChanges();
                     }
                     else
                     {
                         NewsItem filewu = new NewsItem();
-                        filewu.Title = fl;
-                        filewu.Author = zt;
-                        filewu.Content = bm;
+                        filewu.Level2 = fl;
+                        filewu.Level1 = zt;
+                        filewu.Level3 = bm;
                         this.Domain.Departments.Add(filewu);
                         this.Domain.SubmitChanges();
                     }
@@ -439,11 +439,11 @@ namespace WebMail.Views
 
             string bm = this.OwnerInput.Text.Trim();
             IEnumerable<NewsItem> files = from A in this.Domain.Departments
-                                          where A.Author == ((TextBlock)this.StatusCombo.SelectedItem).Text.Trim()
+                                          where A.Level1 == ((TextBlock)this.StatusCombo.SelectedItem).Text.Trim()
                                           select A;
             foreach (NewsItem item in files)
             {
-                item.Author = bm;
+                item.Level1 = bm;
             }
 
             this.Domain.SubmitChanges();
@@ -468,7 +468,7 @@ namespace WebMail.Views
                 try
                 {
                     IEnumerable<NewsItem> file = from a in this.Domain.Departments
-                                                 where a.Author == ((TextBlock)this.StatusCombo.SelectedItem).Text.Trim()
+                                                 where a.Level1 == ((TextBlock)this.StatusCombo.SelectedItem).Text.Trim()
                                                  select a;
                     do
                     {
@@ -514,11 +514,11 @@ namespace WebMail.Views
             string bm = this.Level3Input.Text.Trim();
 
             IEnumerable<NewsItem> file = from a in this.Domain.Departments
-                                         where a.Author == zt && a.Title == ((TextBlock)this.OwnerCombo.SelectedItem).Text.Trim()
+                                         where a.Level1 == zt && a.Level2 == ((TextBlock)this.OwnerCombo.SelectedItem).Text.Trim()
                                          select a;
             foreach (NewsItem item in file)
             {
-                item.Title = bm;
+                item.Level2 = bm;
             }
 
             this.Domain.SubmitChanges();
@@ -544,13 +544,13 @@ namespace WebMail.Views
                 try
                 {
                     IEnumerable<NewsItem> file = from a in this.Domain.Departments
-                                                 where a.Author == ((TextBlock)this.Level3Combo.SelectedItem).Text.Trim()
-                                                    && a.Title == ((TextBlock)this.OwnerCombo.SelectedItem).Text.Trim()
+                                                 where a.Level1 == ((TextBlock)this.Level3Combo.SelectedItem).Text.Trim()
+                                                    && a.Level2 == ((TextBlock)this.OwnerCombo.SelectedItem).Text.Trim()
                                                  select a;
                     foreach (NewsItem item in file)
                     {
-                        item.Title = null;
-                        item.Content = null;
+                        item.Level2 = null;
+                        item.Level3 = null;
                     }
                     this.Domain.SubmitChanges();
                 }
@@ -592,10 +592,10 @@ namespace WebMail.Views
             string fl = ((TextBlock)this.ItemCombo.SelectedItem).Text.Trim();
             string bm = ((TextBlock)this.DetailCombo.SelectedItem).Text.Trim();
 
-            IEnumerable<NewsItem> file = from a in this.Domain.Departments where a.Author == zt && a.Title == fl && a.Content == bm select a;
+            IEnumerable<NewsItem> file = from a in this.Domain.Departments where a.Level1 == zt && a.Level2 == fl && a.Level3 == bm select a;
             foreach (NewsItem item in file)
             {
-                item.Content = this.GroupInput.Text.Trim();
+                item.Level3 = this.GroupInput.Text.Trim();
             }
 
             this.Domain.SubmitChanges();
@@ -626,13 +626,13 @@ namespace WebMail.Views
                 try
                 {
                     IEnumerable<NewsItem> file = from a in this.Domain.Departments
-                                                 where a.Author == ((TextBlock)this.GroupCombo.SelectedItem).Text.Trim()
-                                                    && a.Title == ((TextBlock)this.ItemCombo.SelectedItem).Text.Trim()
-                                                    && a.Content == ((TextBlock)this.DetailCombo.SelectedItem).Text.Trim()
+                                                 where a.Level1 == ((TextBlock)this.GroupCombo.SelectedItem).Text.Trim()
+                                                    && a.Level2 == ((TextBlock)this.ItemCombo.SelectedItem).Text.Trim()
+                                                    && a.Level3 == ((TextBlock)this.DetailCombo.SelectedItem).Text.Trim()
                                                  select a;
                     foreach (NewsItem item in file)
                     {
-                        item.Content = null;
+                        item.Level3 = null;
                     }
                 }
                 catch { }

@@ -100,18 +100,18 @@ namespace WebMail.Views
                 }
                 //设置部门树控件
                 this.DepartmentTree.Items.Clear();
-                IEnumerable<string> bms = from p in this.cz.Departments select p.Author;
+                IEnumerable<string> bms = from p in this.cz.Departments select p.Level1;
                 foreach (string bm in bms.Distinct())
                 {
                     TreeViewItem tb_Name = new TreeViewItem();
                     tb_Name.Header = bm;
-                    IEnumerable<string> bms2 = from p in this.cz.Departments where p.Author == bm && p.Title != null select p.Title;
+                    IEnumerable<string> bms2 = from p in this.cz.Departments where p.Level1 == bm && p.Level2 != null select p.Level2;
                     foreach (string bm2 in bms2.Distinct())
                     {
                         TreeViewItem tbSubName = new TreeViewItem();
                         tbSubName.Header = bm2;
                         tb_Name.Items.Add(tbSubName);
-                        IEnumerable<string> bms3 = from p in this.cz.Departments where p.Author == bm && p.Title == bm2 && p.Content != null select p.Content;
+                        IEnumerable<string> bms3 = from p in this.cz.Departments where p.Level1 == bm && p.Level2 == bm2 && p.Level3 != null select p.Level3;
                         foreach (string bm3 in bms3.Distinct())
                         {
                             TreeViewItem tbSubName2 = new TreeViewItem();

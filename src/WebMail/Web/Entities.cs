@@ -15,15 +15,15 @@ namespace WebMail.Web
     public sealed partial class NewsItem : Entity
     {
         
-        private string _Title;
+        private string _Level2;
         
         private int _Id;
         
         private string _Summary;
         
-        private string _Content;
+        private string _Level3;
         
-        private string _Author;
+        private string _Level1;
         
         public NewsItem()
         {
@@ -31,20 +31,20 @@ namespace WebMail.Web
         
         [DataMemberAttribute(Name="ej")]
         [StringLengthAttribute(100)]
-        public string Title
+        public string Level2
         {
             get
             {
-                return this._Title;
+                return this._Level2;
             }
             set
             {
-                if ((this._Title != value))
+                if ((this._Level2 != value))
                 {
-                    this.RaiseDataMemberChanging("Title");
-                    this.ValidateProperty("Title", value);
-                    this._Title = value;
-                    this.RaiseDataMemberChanged("Title");
+                    this.RaiseDataMemberChanging("Level2");
+                    this.ValidateProperty("Level2", value);
+                    this._Level2 = value;
+                    this.RaiseDataMemberChanged("Level2");
                 }
             }
         }
@@ -93,40 +93,40 @@ namespace WebMail.Web
         
         [DataMemberAttribute(Name="sj")]
         [StringLengthAttribute(100)]
-        public string Content
+        public string Level3
         {
             get
             {
-                return this._Content;
+                return this._Level3;
             }
             set
             {
-                if ((this._Content != value))
+                if ((this._Level3 != value))
                 {
-                    this.RaiseDataMemberChanging("Content");
-                    this.ValidateProperty("Content", value);
-                    this._Content = value;
-                    this.RaiseDataMemberChanged("Content");
+                    this.RaiseDataMemberChanging("Level3");
+                    this.ValidateProperty("Level3", value);
+                    this._Level3 = value;
+                    this.RaiseDataMemberChanged("Level3");
                 }
             }
         }
         
         [DataMemberAttribute(Name="yj")]
         [StringLengthAttribute(100)]
-        public string Author
+        public string Level1
         {
             get
             {
-                return this._Author;
+                return this._Level1;
             }
             set
             {
-                if ((this._Author != value))
+                if ((this._Level1 != value))
                 {
-                    this.RaiseDataMemberChanging("Author");
-                    this.ValidateProperty("Author", value);
-                    this._Author = value;
-                    this.RaiseDataMemberChanged("Author");
+                    this.RaiseDataMemberChanging("Level1");
+                    this.ValidateProperty("Level1", value);
+                    this._Level1 = value;
+                    this.RaiseDataMemberChanged("Level1");
                 }
             }
         }
