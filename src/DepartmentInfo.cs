@@ -10,12 +10,12 @@ namespace WebGarnetra
         /// <summary>
         ///  部门名称
         /// </summary>
-        public string DepartmentName { get { string v = departmentName; return v; } set { departmentName = value; } }
+        public string DepartmentName { get { return departmentName; } set { departmentName = value; } }
 
         /// <summary>
         /// true or false。
         /// </summary>
-        public bool IsSelected { get { bool v = isSelected; return v; } set { isSelected = value; } }
+        public bool IsSelected { get { return isSelected; } set { isSelected = value; } }
         public DepartmentInfo() { }
     }
 }

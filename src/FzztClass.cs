@@ -45,7 +45,7 @@ namespace WebGarnetra
             MenuItem mi = (MenuItem)sender;
             try
             {
-                ditui(mi.Header.ToString().Trim());
+                ExecuteMenuCommand(mi.Header.ToString().Trim());
             }
             catch (Exception )
             {
@@ -53,10 +53,9 @@ namespace WebGarnetra
             txb.Focus();
             cm.IsOpen = false;
         }
-        void ditui(string menuText)
+        void ExecuteMenuCommand(string menuText)
         {
-            string _name = menuText;
-            switch (_name)
+            switch (menuText)
             {
                 case "复制":
                     Clipboard.SetText(txb.SelectedText);

@@ -16,7 +16,6 @@ namespace WebGarnetra
         private Random random = new Random(DateTime.Now.Millisecond);
         public string CreateIndentifyCode(int count)
         {
-            string _return;
             string _number = "0,1,2,3,4,5,6,7,8,9";
             string[] _indentify = _number.Split(',');
             string _indentifyCode = string.Empty;
@@ -32,8 +31,7 @@ namespace WebGarnetra
                 int _next = _random.Next(10);
                 if (_k == _next)
                 {
-                    _return = CreateIndentifyCode(count);
-                    return _return;
+                    return CreateIndentifyCode(count);
                 }
                 else
                 {
@@ -41,8 +39,7 @@ namespace WebGarnetra
                     _indentifyCode += _indentify[_k];
                 }
             }
-            _return = _indentifyCode;
-            return _return;
+            return _indentifyCode;
         }
         /// <summary>
         /// 生成验证码的Images。
@@ -52,16 +49,16 @@ namespace WebGarnetra
             Grid grid = new Grid();
             //背景图
             Canvas background = new Canvas();
-            for (int i = 0; i < 0 + 6; i++)
+            for (int i = 0; i < 6; i++)
             {
                 Polyline polyline = new Polyline();
                 for (int j = 0; j < random.Next(3, 6); j++)
                 {
                     polyline.Points.Add(new Point(random.Next(iw), random.Next(ih)));
                 }
-                byte[] _colonr = new byte[3];
-                random.NextBytes(_colonr);
-                SolidColorBrush brush_polyline = new SolidColorBrush(Color.FromArgb(255, _colonr[0], _colonr[1], _colonr[2]));
+                byte[] _color = new byte[3];
+                random.NextBytes(_color);
+                SolidColorBrush brush_polyline = new SolidColorBrush(Color.FromArgb(255, _color[0], _color[1], _color[2]));
                 polyline.Stroke = brush_polyline;
                 polyline.StrokeThickness = 0.5;
                 background.Children.Add(polyline);
@@ -74,9 +71,9 @@ namespace WebGarnetra
             foreach (char c in Text)
             {
                 int fontsize = ih;
-                byte[] _colonr = new byte[3];
-                random.NextBytes(_colonr);
-                SolidColorBrush brush_Controls = new SolidColorBrush(Color.FromArgb(255, _colonr[0], _colonr[1], _colonr[2]));
+                byte[] _color = new byte[3];
+                random.NextBytes(_color);
+                SolidColorBrush brush_Controls = new SolidColorBrush(Color.FromArgb(255, _color[0], _color[1], _color[2]));
                 TextBlock t = new TextBlock();
                 t.TextAlignment = TextAlignment.Center;
                 t.FontSize = random.Next(fontsize - 3, fontsize);

@@ -12,18 +12,18 @@ namespace WebGarnetra
         /// <summary>
         /// 用户名
         /// </summary>
-        public string UserName { get { string v = userName; return v; } set { userName = value; } }
+        public string UserName { get { return userName; } set { userName = value; } }
 
         /// <summary>
         /// 姓名
         /// </summary>
-        public string DisplayName { get { string v = displayName; return v; } set { displayName = value; } }
+        public string DisplayName { get { return displayName; } set { displayName = value; } }
 
         /// <summary>
         /// 授权
         /// True或False。
         /// </summary>
-        public bool IsSelected { get { bool v = isSelected; return v; } set { isSelected = value; } }
+        public bool IsSelected { get { return isSelected; } set { isSelected = value; } }
         public UserProfile() { }
     }
 }
