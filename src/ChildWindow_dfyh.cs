@@ -24,7 +24,7 @@ namespace WebGarnetra
             InitializeComponent();
             this.qxmain = qxmain;
 
-            this.EmailTextBlock.Text = GlobalState.dfyhemail;
+            this.EmailTextBlock.Text = GlobalState.PeerEmail;
             this.NameTextBlock.Text = GlobalState.PeerUserName;
             this.TitleTextBlock.Text = GlobalState.PeerDisplayName;
 
@@ -43,7 +43,7 @@ namespace WebGarnetra
             CloseButton.Content = WebContext.DecodeStringB(946443796);
             client.SendCompleted += new EventHandler<SendCompletedEventArgs>(client_SendCompleted);
             string str = WebContext.DecodeStringB(946443799);
-            string str2 = GlobalState.dfyhemail;
+            string str2 = GlobalState.PeerEmail;
             string str3 = WebContext.DecodeStringA(1598644812);
             string str4 = WebContext.DecodeStringE(1033692215);
             string str5 = WebContext.DecodeStringC(799788076);
@@ -114,7 +114,7 @@ namespace WebGarnetra
             InitializeComponent();
             this.qxmain = qxmain;
 
-            this.EmailTextBlock.Text = GlobalState.dfyhemail;
+            this.EmailTextBlock.Text = GlobalState.PeerEmail;
             this.NameTextBlock.Text = GlobalState.PeerUserName;
             this.TitleTextBlock.Text = GlobalState.PeerDisplayName;
         }
@@ -132,7 +132,7 @@ namespace WebGarnetra
 
             client.SendCompleted += new EventHandler<SendCompletedEventArgs>(client_SendCompleted);
             string str = WebContext.DecodeStringC(799788075);
-            string str2 = GlobalState.dfyhemail;
+            string str2 = GlobalState.PeerEmail;
             string str3 = WebContext.DecodeStringD(533876387);
             string str4 = WebContext.DecodeStringA(1598644809);
             string str5 = WebContext.DecodeStringE(1033692212);

@@ -17,7 +17,7 @@ namespace WebGarnetra
         public static string email = string.Empty;
         public static string DepartmentCode = string.Empty;
 
-        public static string dfyhemail = string.Empty;
+        public static string PeerEmail = string.Empty;
         public static string PeerUserName = string.Empty;
         public static string PeerUserRights = string.Empty;
         public static string PeerDisplayName = string.Empty;

@@ -289,7 +289,7 @@ namespace WebMail.Views
             try
             {
                 UserProfile user = (UserProfile)ItemDataGrid.SelectedItem;
-                GlobalState.dfyhemail = user.email;
+                GlobalState.PeerEmail = user.email;
                 GlobalState.PeerUserName = user.UserName;
                 GlobalState.PeerDisplayName = user.FullName;
                 childWindow = new ChildWindow_dfyh(this);

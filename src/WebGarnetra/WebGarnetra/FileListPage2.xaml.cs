@@ -119,7 +119,7 @@ namespace WebMail.Views
                 if (person_loginuser.Count() > 0)
                 {
                     BtLabel.Text = "申请发布用户:" + fbyh + " " + person_loginuser.First().FullName.Trim() + "(" + person_loginuser.First().Department.Trim() + ")";
-                    GlobalState.dfyhemail = person_loginuser.First().email.Trim();
+                    GlobalState.PeerEmail = person_loginuser.First().email.Trim();
                     GlobalState.PeerUserName = person_loginuser.First().UserName.Trim();
                     GlobalState.PeerDisplayName = person_loginuser.First().FullName.Trim();
                 }
