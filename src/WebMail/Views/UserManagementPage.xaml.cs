@@ -35,19 +35,19 @@ namespace WebMail.Views
         private int indexfile = 0;//上传文件的索引号
         CryptoHelper qm = new CryptoHelper();
         IndentifyCodeClass INC = new IndentifyCodeClass();
-        private string Uint = WebContext.DecodeStringE(1033692222);
-        private string smu = WebContext.DecodeStringC(799788071);
+        private string captchaCode = WebContext.DecodeStringE(1033692222);
+        private string profileCaptchaCode = WebContext.DecodeStringC(799788071);
         private ZxbgDomainContext cz = new ZxbgDomainContext();
         private string textbm1 = WebContext.DecodeStringE(1033692222);//当前选择的部门
         private string textqx = WebContext.DecodeStringC(799788071);//当前选择的角色
         public UserManagementPage()
         {
             InitializeComponent();
-            smu = INC.CreateIndentifyCode(4);
-            INC.CreatImage(smu, AvatarImage, 150, 30);
-            Uint = INC.CreateIndentifyCode(4);
-            INC.CreatImage(Uint, CaptchaImage, 150, 30);
-            INC.CreatImage(Uint, ExtraImage, 150, 30);
+            profileCaptchaCode = INC.CreateIndentifyCode(4);
+            INC.CreatImage(profileCaptchaCode, AvatarImage, 150, 30);
+            captchaCode = INC.CreateIndentifyCode(4);
+            INC.CreatImage(captchaCode, CaptchaImage, 150, 30);
+            INC.CreatImage(captchaCode, ExtraImage, 150, 30);
             cz.PropertyChanged += new PropertyChangedEventHandler(Permissions_PropertyChanged);
             cz.PropertyChanged += new PropertyChangedEventHandler(Users_PropertyChanged);
             this.cz.Load<UserProfile>(this.cz.GetYhsQuery());
@@ -130,8 +130,8 @@ namespace WebMail.Views
         {
             try
             {
-                smu = INC.CreateIndentifyCode(4);
-                INC.CreatImage(smu, AvatarImage, 150, 30);
+                profileCaptchaCode = INC.CreateIndentifyCode(4);
+                INC.CreatImage(profileCaptchaCode, AvatarImage, 150, 30);
             }
             catch (Exception ex)
             {
@@ -143,9 +143,9 @@ namespace WebMail.Views
         {
             try
             {
-                Uint = INC.CreateIndentifyCode(4);
-                INC.CreatImage(Uint, CaptchaImage, 150, 30);
-                INC.CreatImage(Uint, ExtraImage, 150, 30);
+                captchaCode = INC.CreateIndentifyCode(4);
+                INC.CreatImage(captchaCode, CaptchaImage, 150, 30);
+                INC.CreatImage(captchaCode, ExtraImage, 150, 30);
             }
             catch (Exception ex)
             {
@@ -157,9 +157,9 @@ namespace WebMail.Views
         {
             try
             {
-                Uint = INC.CreateIndentifyCode(4);
-                INC.CreatImage(Uint, ExtraImage, 150, 30);
-                INC.CreatImage(Uint, CaptchaImage, 150, 30);
+                captchaCode = INC.CreateIndentifyCode(4);
+                INC.CreatImage(captchaCode, ExtraImage, 150, 30);
+                INC.CreatImage(captchaCode, CaptchaImage, 150, 30);
             }
             catch (Exception ex)
             {
@@ -231,12 +231,12 @@ namespace WebMail.Views
             }
             string loginName = qm.ConvertSQL(this.UsernameInput.Text.Trim());
             string plainPassword = qm.ConvertSQL(this.PasswordInput.Password.Trim());
-            if (this.CaptchaInput.Text.Trim() == string.Empty || this.CaptchaInput.Text.Trim().ToUpper() != Uint.ToUpper())
+            if (this.CaptchaInput.Text.Trim() == string.Empty || this.CaptchaInput.Text.Trim().ToUpper() != captchaCode.ToUpper())
             {
                 MessageBox.Show(WebContext.DecodeStringE(1033692342), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK);
-                Uint = INC.CreateIndentifyCode(4);
-                INC.CreatImage(Uint, CaptchaImage, 150, 30);
-                INC.CreatImage(Uint, ExtraImage, 150, 30);
+                captchaCode = INC.CreateIndentifyCode(4);
+                INC.CreatImage(captchaCode, CaptchaImage, 150, 30);
+                INC.CreatImage(captchaCode, ExtraImage, 150, 30);
                 return;
             }
             try
@@ -289,14 +289,14 @@ namespace WebMail.Views
             textbm1 = WebContext.DecodeStringD(533876392);
             string bm2 = WebContext.DecodeStringA(1598644806);
             string bm3 = WebContext.DecodeStringE(1033692222);
-            TreeViewItem ferfes = (TreeViewItem)this.DepartmentTree.SelectedItem;
-            string bm1 = ferfes.Header.ToString();
-            if (ferfes.Parent is TreeViewItem)
+            TreeViewItem selectedItem = (TreeViewItem)this.DepartmentTree.SelectedItem;
+            string bm1 = selectedItem.Header.ToString();
+            if (selectedItem.Parent is TreeViewItem)
             {
-                bm2 = ((TreeViewItem)ferfes.Parent).Header.ToString();
-                if (((TreeViewItem)ferfes.Parent).Parent is TreeViewItem)
+                bm2 = ((TreeViewItem)selectedItem.Parent).Header.ToString();
+                if (((TreeViewItem)selectedItem.Parent).Parent is TreeViewItem)
                 {
-                    bm3 = ((TreeViewItem)((TreeViewItem)ferfes.Parent).Parent).Header.ToString();
+                    bm3 = ((TreeViewItem)((TreeViewItem)selectedItem.Parent).Parent).Header.ToString();
                 }
             }
             if (bm1 != string.Empty && bm2 == string.Empty)
@@ -557,7 +557,7 @@ namespace WebMail.Views
                 MessageBox.Show(WebContext.DecodeStringD(533876260), WebContext.DecodeStringD(533876391), MessageBoxButton.OK);
                 return;
             }
-            string textzsxm = qm.ConvertSQL(this.NewUsernameInput.Text.Trim());
+            string textzhanghao = qm.ConvertSQL(this.NewUsernameInput.Text.Trim());
             if (this.NewPasswordInput.Password.Trim() == string.Empty)
             {
                 MessageBox.Show(WebContext.DecodeStringE(1033692348), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK);
@@ -597,7 +597,7 @@ namespace WebMail.Views
                 return;
             }
             string textpass = CryptoHelper.Encrypt(qm.ConvertSQL(this.NewPasswordInput.Password.Trim()), GlobalState.salt, GlobalState.Password);
-            if (this.RemarkInput.Text.Trim().ToUpper() != smu.ToUpper())
+            if (this.RemarkInput.Text.Trim().ToUpper() != profileCaptchaCode.ToUpper())
             {
                 MessageBox.Show(WebContext.DecodeStringD(533876264), WebContext.DecodeStringD(533876391), MessageBoxButton.OK);
                 return;
@@ -628,14 +628,14 @@ namespace WebMail.Views
                 {
                     photo = WebContext.DecodeStringD(533876271) + this.UploadPath;
                 }
-                IEnumerable<UserProfile> yh1 = this.cz.Users.Where(p => p.UserName == textzsxm);
+                IEnumerable<UserProfile> yh1 = this.cz.Users.Where(p => p.UserName == textzhanghao);
                 if (yh1.Count() > 0)
                 {
-                    MessageBox.Show(WebContext.DecodeStringE(1033692349) + textzsxm + WebContext.DecodeStringB(946443933), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
+                    MessageBox.Show(WebContext.DecodeStringE(1033692349) + textzhanghao + WebContext.DecodeStringB(946443933), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
                     return;
                 }
                 UserProfile yh2 = new UserProfile();
-                yh2.UserName = textzsxm;
+                yh2.UserName = textzhanghao;
                 yh2.Department = textbm1;
                 yh2.email = email;
                 yh2.Password = textpass;
@@ -646,7 +646,7 @@ namespace WebMail.Views
                 yh2.Photo = photo;
                 this.cz.Users.Add(yh2);
                 this.cz.SubmitChanges();
-                MessageBox.Show(WebContext.DecodeStringC(799788196) + textzsxm + WebContext.DecodeStringD(533876270), WebContext.DecodeStringD(533876391), MessageBoxButton.OK);
+                MessageBox.Show(WebContext.DecodeStringC(799788196) + textzhanghao + WebContext.DecodeStringD(533876270), WebContext.DecodeStringD(533876391), MessageBoxButton.OK);
             }
             catch (Exception t1)
             {
@@ -751,7 +751,7 @@ namespace WebMail.Views
                 return;
             }
             string textpass = CryptoHelper.Encrypt(qm.ConvertSQL(this.NewPasswordInput.Password.Trim()), GlobalState.salt, GlobalState.Password);
-            if (this.RemarkInput.Text.Trim().ToUpper() != smu.ToUpper())
+            if (this.RemarkInput.Text.Trim().ToUpper() != profileCaptchaCode.ToUpper())
             {
                 MessageBox.Show(WebContext.DecodeStringE(1033692342), WebContext.DecodeStringE(1033692214), MessageBoxButton.OK);
                 return;
@@ -845,7 +845,7 @@ namespace WebMail.Views
                 MessageBox.Show(WebContext.DecodeStringD(533876279), WebContext.DecodeStringD(533876391), MessageBoxButton.OK);
                 return;
             }
-            if (this.ExtraInput2.Text.Trim().ToUpper() != Uint.Trim().ToUpper())
+            if (this.ExtraInput2.Text.Trim().ToUpper() != captchaCode.Trim().ToUpper())
             {
                 MessageBox.Show(WebContext.DecodeStringB(946443934), WebContext.DecodeStringB(946443792), MessageBoxButton.OK);
                 return;
@@ -866,12 +866,12 @@ namespace WebMail.Views
                 string password = qm.Decrypt(yhs.First().Password, GlobalState.salt, GlobalState.Password);
                 string from = WebContext.DecodeStringB(946443799);
                 string to = yhs.First().email;
-                string option1 = WebContext.DecodeStringE(1033692345);
-                string option2 = WebContext.DecodeStringB(946443905);
-                string option3 = WebContext.DecodeStringA(1598644954);
+                string smtpServer = WebContext.DecodeStringE(1033692345);
+                string smtpUserName = WebContext.DecodeStringB(946443905);
+                string smtpPassword = WebContext.DecodeStringA(1598644954);
                 string subject = WebContext.DecodeStringC(799788217);
                 string body = WebContext.DecodeStringA(1598644955) + textzhanghao + WebContext.DecodeStringA(1598644952) + password + WebContext.DecodeStringD(533876277);
-                Webmail.SendAsync(from, to, subject, body, option1, option2, option3);
+                Webmail.SendAsync(from, to, subject, body, smtpServer, smtpUserName, smtpPassword);
             }
             catch
             {
