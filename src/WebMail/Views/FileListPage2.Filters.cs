@@ -17,33 +17,33 @@ namespace WebMail.Views
     {
         private sealed partial class MailFilter
         {
-            public bool MatchesLbidAndToken(UploadedFile2 file)
+            public bool MatchesTwoTokens(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1]);
             }
 
-            public bool MatchesLbidAndTokenAlt(UploadedFile2 file)
+            public bool MatchesThreeTokens(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[2]);
             }
 
-            public bool MatchesLbidOrFlms(UploadedFile2 file)
+            public bool MatchesFourTokens(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[2])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[3]);
             }
 
-            public bool MatchesLbidOrFlmsTwo(UploadedFile2 file)
+            public bool MatchesFiveTokens(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[2])
@@ -51,33 +51,33 @@ namespace WebMail.Views
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[4]);
             }
 
-            public bool MatchesSjYear(UploadedFile2 file)
+            public bool MatchesOneTokenAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.UploadTime.Value.Year == Convert.ToInt32(ExpectedYear);
             }
 
-            public bool MatchesSjYearAlt(UploadedFile2 file)
+            public bool MatchesTwoTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1])
                     && file.UploadTime.Value.Year == Convert.ToInt32(ExpectedYear);
             }
 
-            public bool MatchesYearOrToken(UploadedFile2 file)
+            public bool MatchesThreeTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[2])
                     && file.UploadTime.Value.Year == Convert.ToInt32(ExpectedYear);
             }
 
-            public bool MatchesSjYearOrToken(UploadedFile2 file)
+            public bool MatchesFourTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[2])
@@ -85,9 +85,9 @@ namespace WebMail.Views
                     && file.UploadTime.Value.Year == Convert.ToInt32(ExpectedYear);
             }
 
-            public bool MatchesLbidYearToken(UploadedFile2 file)
+            public bool MatchesFiveTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == ExpectedLbid
+                return file.CategoryId == ExpectedCategoryId
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[1])
                     && file.FileDescription.ToLower().Contains(DelimitedValues.Split('|')[2])

@@ -237,7 +237,7 @@ namespace WebMail.Views
                 }
 
                 string currentUser = GlobalState.UserName.Trim() + " " + GlobalState.DisplayName.Trim();
-                bool isShared = folderNames.Split('|').Where(MatchesSsbmCode).Count() > 0;
+                bool isShared = folderNames.Split('|').Where(IsOwnDepartment).Count() > 0;
 
                 if (folderNames.Split('|').Contains(currentUser.Trim()) || isShared)
                 {

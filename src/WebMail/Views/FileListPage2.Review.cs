@@ -74,7 +74,7 @@ namespace WebMail.Views
                 }
 
                 string userToken = GlobalState.UserName.Trim() + WebContext.DecodeStringC(799788048) + GlobalState.DisplayName.Trim();
-                IEnumerable<string> matchedNames = folderNames.Split('|').Where(MatchesSsbmCodeAlt);
+                IEnumerable<string> matchedNames = folderNames.Split('|').Where(IsOwnDepartment);
                 bool hasMatch = matchedNames.Count() > 0;
 
                 if (!folderNames.Split('|').Contains(userToken.Trim()) && !hasMatch)
@@ -127,7 +127,7 @@ namespace WebMail.Views
                     CountLabel.Text = WebContext.DecodeStringD(533876442);
                 }
 
-                var _yh = domainContext.Users.Where(MatchesYhmCode);
+                var _yh = domainContext.Users.Where(IsLoggedInUser);
 
                 if (_yh.Count() > 0)
                 {
@@ -179,7 +179,7 @@ namespace WebMail.Views
                 IEnumerable<UploadedFile2> gyzyfb1;
                 if (currentPageRecords.Count() > 0)
                 {
-                    gyzyfb1 = currentPageRecords.Where(HasSentFlagValue);
+                    gyzyfb1 = currentPageRecords.Where(IsApproved);
                     if (gyzyfb1.Count() > 0)
                     {
                         LoadFileList(checkedCount, gyzyfb1, searchKeyword);
@@ -220,7 +220,7 @@ namespace WebMail.Views
                 IEnumerable<UploadedFile2> gyzyfb1;
                 if (currentPageRecords.Count() > 0)
                 {
-                    gyzyfb1 = currentPageRecords.Where(HasShyhmValue);
+                    gyzyfb1 = currentPageRecords.Where(IsRejected);
 
                     LoadFileList(checkedCount, gyzyfb1, searchKeyword);
                 }
@@ -255,7 +255,7 @@ namespace WebMail.Views
                 IEnumerable<UploadedFile2> gyzyfb1;
                 if (currentPageRecords.Count() > 0)
                 {
-                    gyzyfb1 = currentPageRecords.Where(IsShyhmMissing);
+                    gyzyfb1 = currentPageRecords.Where(IsPending);
 
                     LoadFileList(checkedCount, gyzyfb1, searchKeyword);
                 }

@@ -170,7 +170,7 @@ namespace WebMail.Views
                 values[8] = categoryValue;
                 string joined = WebGarnetra.ServiceReference_WebMail.IsFileexcistResponse.JoinStrings(values, 819, 799);
                 filter.DelimitedValues = WebContext.DecodeStringB(946443804);
-                filter.ExpectedLbid = (int)UserProfile.GetElementTag((TextBlock)GetSelectedItemValue(DetailComboBox, 531, 618), 628, 574);
+                filter.ExpectedCategoryId = (int)UserProfile.GetElementTag((TextBlock)GetSelectedItemValue(DetailComboBox, 531, 618), 628, 574);
 
                 string[] parts = WebGarnetra.ServiceReference_WebMail.SendResponseBody.SplitText(joined, new char[] { '|' }, 73, 45);
                 for (int i = 0; i < parts.Length; i++)
@@ -187,23 +187,23 @@ namespace WebMail.Views
                     int partCount = WebGarnetra.ServiceReference_WebMail.SendResponseBody.SplitText(filter.DelimitedValues, new char[] { '|' }, 852, 816).Length;
                     if (partCount == 1)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.Matches).OrderByDescending(GetSentFlag).ThenByDescending(GetSentDate);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesOneToken).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount == 2)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesLbidAndToken).OrderByDescending(GetSentFlagBackup).ThenByDescending(GetSentDateBackup);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesTwoTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount == 3)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesLbidAndTokenAlt).OrderByDescending(GetSentFlagMirror).ThenByDescending(GetSentDateMirror);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesThreeTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount == 4)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesLbidOrFlms).OrderByDescending(GetSentFlagCache).ThenByDescending(GetSentDateCache);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesFourTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount >= 5)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesLbidOrFlmsTwo).OrderByDescending(GetSentFlagShadow).ThenByDescending(GetSentDateShadow);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesFiveTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                 }
                 else
@@ -211,23 +211,23 @@ namespace WebMail.Views
                     int partCount = filter.DelimitedValues.Split(new char[] { '|' }).Length;
                     if (partCount == 1)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesSjYear).OrderByDescending(GetSentFlagClone).ThenByDescending(GetSentDateClone);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesOneTokenAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount == 2)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesSjYearAlt).OrderByDescending(GetSentFlagStash).ThenByDescending(GetSentDateStash);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesTwoTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount == 3)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesYearOrToken).OrderByDescending(GetSentFlagSnap).ThenByDescending(GetSentDateSnap);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesThreeTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount == 4)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesSjYearOrToken).OrderByDescending(GetSentFlagDraft).ThenByDescending(GetSentDateDraft);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesFourTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                     else if (partCount >= 5)
                     {
-                        records = domainContext.gyzyfbs.Where(filter.MatchesLbidYearToken).OrderByDescending(GetSentFlagSaved).ThenByDescending(GetSentDateSaved);
+                        records = domainContext.gyzyfbs.Where(filter.MatchesFiveTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
                     }
                 }
 

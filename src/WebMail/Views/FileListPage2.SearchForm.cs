@@ -22,7 +22,7 @@ namespace WebMail.Views
                 string ownerValues = WebContext.DecodeStringC(799788071);
                 string searchValues = WebContext.DecodeStringD(533876392);
                 string categoryValues = WebContext.DecodeStringE(1033692222);
-                IEnumerable<FileCategory> categories = this.domainContext.gyfls.Where(IsUploadFilterMatch);
+                IEnumerable<FileCategory> categories = this.domainContext.gyfls.Where(IsSelectedCategory);
                 if (categories.Count() > 0)
                 {
                     string keyword = categories.First().CategoryName.Replace(WebContext.DecodeStringB(946443830), WebContext.DecodeStringB(946443821));

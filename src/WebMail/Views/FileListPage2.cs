@@ -151,7 +151,7 @@ namespace WebMail.Views
         {
             try
             {
-                IEnumerable<FileCategory> categories = domainContext.PublicClassifications.Where(item => HasFilterSet(item));
+                IEnumerable<FileCategory> categories = domainContext.PublicClassifications.Where(item => HasCategoryCode(item));
                 DetailComboBox.Items.Clear();
                 foreach (FileCategory category in categories)
                 {
@@ -199,7 +199,7 @@ namespace WebMail.Views
         {
             try
             {
-                CurrentPageItems = domainContext.Users.Where(p => HasFlaggedItem(p)).Skip(pageSize * pageIndex).Take(pageSize);
+                CurrentPageItems = domainContext.Users.Where(p => IsNotAdmin(p)).Skip(pageSize * pageIndex).Take(pageSize);
                 ItemDataGrid.ItemsSource = CurrentPageItems;
                 ItemDataGrid.SelectedIndex = 0;
                 NextButton.IsEnabled = true;
@@ -226,7 +226,7 @@ namespace WebMail.Views
         {
             try
             {
-                int count = domainContext.Users.Count(p => IsItemUnread(p));
+                int count = domainContext.Users.Count(p => IsNotAdmin(p));
                 return count / pageSize + (count % pageSize > 0 ? 1 : 0);
             }
             catch
@@ -239,7 +239,7 @@ namespace WebMail.Views
         {
             try
             {
-                int count = domainContext.Users.Count(p => ComputeFlagState(p));
+                int count = domainContext.Users.Count(p => IsActiveNonAdmin(p));
                 return count / pageSize + (count % pageSize > 0 ? 1 : 0);
             }
             catch
@@ -252,7 +252,7 @@ namespace WebMail.Views
         {
             try
             {
-                int count = domainContext.Users.Count(p => ComputeHasValueState(p));
+                int count = domainContext.Users.Count(p => IsInactiveNonAdmin(p));
                 return count / pageSize + (count % pageSize > 0 ? 1 : 0);
             }
             catch
@@ -264,7 +264,7 @@ namespace WebMail.Views
         private void RebuildPageView(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             #region
-            CurrentPageItems = domainContext.Users.Where(p => IsItemMarked(p)).Take(6);
+            CurrentPageItems = domainContext.Users.Where(p => IsNotAdmin(p)).Take(6);
             pageview = new PagedCollectionView(CurrentPageItems);
             ItemDataGrid.ItemsSource = pageview;
             ItemDataPager.Source = pageview;

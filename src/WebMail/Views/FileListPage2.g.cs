@@ -82,25 +82,17 @@ namespace WebMail.Views
                 this.HistoryImage = (System.Windows.Controls.Image)this.FindName("Image1");
             }
         }
-        private static bool HasFilterSet(WebMail.Web.FileCategory item)
+        private static bool HasCategoryCode(WebMail.Web.FileCategory item)
         {
-            bool result = (item.CategoryCode != null);
-            return result;
+            return (item.CategoryCode != null);
         }
 
-        private static bool HasFlaggedItem(WebMail.Web.UserProfile item)
+        private static bool IsNotAdmin(WebMail.Web.UserProfile item)
         {
-            bool result = WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringB(946443923), 870, 783);
-            return result;
+            return WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringB(946443923), 870, 783);
         }
 
-        private static bool IsItemUnread(WebMail.Web.UserProfile item)
-        {
-            bool result = WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringD(533876261), 610, 523);
-            return result;
-        }
-
-        private static bool ComputeFlagState(WebMail.Web.UserProfile item)
+        private static bool IsActiveNonAdmin(WebMail.Web.UserProfile item)
         {
             bool result;
             if (WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringA(1598644793), 812, 837))
@@ -114,7 +106,7 @@ namespace WebMail.Views
             return result;
         }
 
-        private static bool ComputeHasValueState(WebMail.Web.UserProfile item)
+        private static bool IsInactiveNonAdmin(WebMail.Web.UserProfile item)
         {
             bool result;
             if (WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringE(1033692232), 795, 882))
@@ -128,209 +120,47 @@ namespace WebMail.Views
             return result;
         }
 
-        private static bool IsItemMarked(WebMail.Web.UserProfile item)
+        private bool IsSelectedCategory(WebMail.Web.FileCategory item)
         {
-            bool result = WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringC(799788203), 908, 997);
-            return result;
+            return (item.CategoryCode == UploadFileInfo.GetText((TextBlock)GetSelectedItemValue(DetailComboBox, 991, 934), 624, 603));
         }
 
-        private static bool IsItemStarred(WebMail.Web.UserProfile item)
+        private static bool? GetIsReviewed(WebMail.Web.UploadedFile2 item)
         {
-            bool result = WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringB(946443923), 381, 276);
-            return result;
+            return item.IsReviewed;
         }
 
-        private static bool GetCheckedState(WebMail.Web.UserProfile item)
+        private static System.DateTime? GetUploadTime(WebMail.Web.UploadedFile2 item)
         {
-            bool result;
-            if (WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringD(533876261), 18, 123))
-            {
-                result = item.IsActive == true;
-            }
-            else
-            {
-                result = false;
-            }
-            return result;
-        }
-
-        private static bool GetNullableState(WebMail.Web.UserProfile item)
-        {
-            bool result;
-            if (WebGarnetra.ServiceReference_WebMail.FileDeleteCompletedEventArgs.AreDifferent(item.UserName, WebContext.DecodeStringA(1598644793), 242, 155))
-            {
-                result = item.IsActive != true;
-            }
-            else
-            {
-                result = false;
-            }
-            return result;
-        }
-
-        private bool IsUploadFilterMatch(WebMail.Web.FileCategory item)
-        {
-            bool result = (item.CategoryCode == UploadFileInfo.GetText((TextBlock)GetSelectedItemValue(DetailComboBox, 991, 934), 624, 603));
-            return result;
-        }
-
-        private static bool? GetSentFlag(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDate(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagBackup(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateBackup(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagMirror(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateMirror(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagCache(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateCache(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagShadow(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateShadow(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagClone(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateClone(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagStash(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateStash(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagSnap(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateSnap(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagDraft(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateDraft(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
-        }
-
-        private static bool? GetSentFlagSaved(WebMail.Web.UploadedFile2 item)
-        {
-            bool? result = item.IsReviewed;
-            return result;
-        }
-
-        private static System.DateTime? GetSentDateSaved(WebMail.Web.UploadedFile2 item)
-        {
-            System.DateTime? result = item.UploadTime;
-            return result;
+            return item.UploadTime;
         }
 
         private static bool IsResponseOk(string text)
         {
-            bool result = ContainsToken(WebGarnetra.ServiceReference_WebMail.SendResponse.TrimText(text, 696, 642), WebContext.DecodeStringC(799788048), 559, 565);
-            return result;
+            return ContainsToken(WebGarnetra.ServiceReference_WebMail.SendResponse.TrimText(text, 696, 642), WebContext.DecodeStringC(799788048), 559, 565);
         }
 
         private static bool IsResponseNotOk(string text)
         {
-            bool result = !ContainsToken(WebGarnetra.ServiceReference_WebMail.SendResponse.TrimText(text, 733, 743), WebContext.DecodeStringB(946443821), 973, 983);
-            return result;
+            return !ContainsToken(WebGarnetra.ServiceReference_WebMail.SendResponse.TrimText(text, 733, 743), WebContext.DecodeStringB(946443821), 973, 983);
         }
 
         private static string ExtractUploadPart(string text)
         {
-            string result = WebGarnetra.ServiceReference1.UploadRequest.ExtractSubstring(text, 0, 2, 963, 988);
-            return result;
+            return WebGarnetra.ServiceReference1.UploadRequest.ExtractSubstring(text, 0, 2, 963, 988);
         }
 
-        private static bool MatchesSsbmCode(string text)
+        private static bool IsOwnDepartment(string text)
         {
-            bool result = IndentifyCodeClass.AreCodesEqual(text, GlobalState.DepartmentCode, 254, 202);
-            return result;
+            return IndentifyCodeClass.AreCodesEqual(text, GlobalState.DepartmentCode, 254, 202);
         }
 
-        private static bool MatchesSsbmCodeAlt(string text)
+        private static bool IsLoggedInUser(WebMail.Web.UserProfile item)
         {
-            bool result = IndentifyCodeClass.AreCodesEqual(text, GlobalState.DepartmentCode, 456, 508);
-            return result;
+            return IndentifyCodeClass.AreCodesEqual(item.UserName, GlobalState.UserName, 191, 139);
         }
 
-        private static bool MatchesYhmCode(WebMail.Web.UserProfile item)
-        {
-            bool result = IndentifyCodeClass.AreCodesEqual(item.UserName, GlobalState.UserName, 191, 139);
-            return result;
-        }
-
-        private static bool HasSentFlagValue(WebMail.Web.UploadedFile2 item)
+        private static bool IsApproved(WebMail.Web.UploadedFile2 item)
         {
             bool result;
             if (item.IsReviewed == true)
@@ -344,7 +174,7 @@ namespace WebMail.Views
             return result;
         }
 
-        private static bool HasShyhmValue(WebMail.Web.UploadedFile2 item)
+        private static bool IsRejected(WebMail.Web.UploadedFile2 item)
         {
             bool result;
             if (item.IsReviewed != false)
@@ -358,7 +188,7 @@ namespace WebMail.Views
             return result;
         }
 
-        private static bool IsShyhmMissing(WebMail.Web.UploadedFile2 item)
+        private static bool IsPending(WebMail.Web.UploadedFile2 item)
         {
             bool result;
             if (item.IsReviewed != false)
@@ -374,20 +204,17 @@ namespace WebMail.Views
 
         internal static bool ContainsToken(string text, string token, int key1, int key2)
         {
-            bool found = text.Contains(token);
-            return found;
+            return text.Contains(token);
         }
 
         internal static object GetSelectedItemValue(System.Windows.Controls.Primitives.Selector selector, int key1, int key2)
         {
-            object selected = selector.SelectedItem;
-            return selected;
+            return selector.SelectedItem;
         }
 
         internal static string FormatDate(ref System.DateTime date, string format, int key1, int key2)
         {
-            string formatted = date.ToString(format);
-            return formatted;
+            return date.ToString(format);
         }
 
         private sealed partial class MailFilter
@@ -395,16 +222,16 @@ namespace WebMail.Views
 
             public string ExpectedYear;
             public string DelimitedValues;
-            public int ExpectedLbid;
+            public int ExpectedCategoryId;
 
             public MailFilter()
             {
             }
 
-            public bool Matches(WebMail.Web.UploadedFile2 item)
+            public bool MatchesOneToken(WebMail.Web.UploadedFile2 item)
             {
                 bool result = false;
-                if (item.CategoryId == ExpectedLbid)
+                if (item.CategoryId == ExpectedCategoryId)
                 {
                     string description = WebGarnetra.ServiceReference_WebMail.SendRequestBody.ToLowerText(item.FileDescription, 845, 817);
                     if (ContainsToken(description, WebGarnetra.ServiceReference_WebMail.SendResponseBody.SplitText(DelimitedValues, new char[] { '|' }, 71, 35)[0], 162, 184))

@@ -97,7 +97,7 @@ namespace WebMail.Views
                     try
                     {
                         pageIndex = 0;
-                        CurrentPageItems = domainContext.Users.Where(IsItemStarred).Skip(pageSize * pageIndex).Take(pageSize);
+                        CurrentPageItems = domainContext.Users.Where(IsNotAdmin).Skip(pageSize * pageIndex).Take(pageSize);
                         ItemDataGrid.ItemsSource = CurrentPageItems;
                         ItemDataGrid.SelectedIndex = 0;
 
@@ -143,7 +143,7 @@ namespace WebMail.Views
             try
             {
                 pageIndex = 0;
-                CurrentPageItems = domainContext.Users.Where(GetCheckedState).Skip(pageSize * pageIndex).Take(pageSize);
+                CurrentPageItems = domainContext.Users.Where(IsActiveNonAdmin).Skip(pageSize * pageIndex).Take(pageSize);
                 ItemDataGrid.ItemsSource = CurrentPageItems;
                 ItemDataGrid.SelectedIndex = 0;
 
@@ -177,7 +177,7 @@ namespace WebMail.Views
             try
             {
                 pageIndex = 0;
-                CurrentPageItems = domainContext.Users.Where(GetNullableState).Skip(pageSize * pageIndex).Take(pageSize);
+                CurrentPageItems = domainContext.Users.Where(IsInactiveNonAdmin).Skip(pageSize * pageIndex).Take(pageSize);
                 ItemDataGrid.ItemsSource = CurrentPageItems;
                 ItemDataGrid.SelectedIndex = 0;
 
