@@ -42,14 +42,14 @@ namespace WebGarnetra
             CloseButton.IsEnabled = false;
             CloseButton.Content = WebContext.DecodeStringB(946443796);
             client.SendCompleted += new EventHandler<SendCompletedEventArgs>(client_SendCompleted);
-            string str = WebContext.DecodeStringB(946443799);
-            string str2 = GlobalState.PeerEmail;
-            string str3 = WebContext.DecodeStringA(1598644812);
-            string str4 = WebContext.DecodeStringE(1033692215);
-            string str5 = WebContext.DecodeStringC(799788076);
-            string str6 = WebContext.DecodeStringD(533876384);
+            string from = WebContext.DecodeStringB(946443799);
+            string to = GlobalState.PeerEmail;
+            string smtpServer = WebContext.DecodeStringA(1598644812);
+            string smtpUserName = WebContext.DecodeStringE(1033692215);
+            string smtpPassword = WebContext.DecodeStringC(799788076);
+            string subject = WebContext.DecodeStringD(533876384);
             string body = WebContext.DecodeStringB(946443798) + GlobalState.PeerUserName + WebContext.DecodeStringE(1033692208) + GlobalState.PeerDisplayName + WebContext.DecodeStringD(533876390) + InputTextBox.Text.Trim() + WebContext.DecodeStringB(946443800) + GlobalState.UserName + WebContext.DecodeStringE(1033692208) + GlobalState.DisplayName + WebContext.DecodeStringE(1033692209) + GlobalState.email;
-            client.SendAsync(str, str2, str6, body, str3, str4, str5);
+            client.SendAsync(from, to, subject, body, smtpServer, smtpUserName, smtpPassword);
         }
 
         void client_SendCompleted(object sender, SendCompletedEventArgs e)
@@ -131,14 +131,14 @@ namespace WebGarnetra
             CloseButton.Content = WebContext.DecodeStringC(799788074);
 
             client.SendCompleted += new EventHandler<SendCompletedEventArgs>(client_SendCompleted);
-            string str = WebContext.DecodeStringC(799788075);
-            string str2 = GlobalState.PeerEmail;
-            string str3 = WebContext.DecodeStringD(533876387);
-            string str4 = WebContext.DecodeStringA(1598644809);
-            string str5 = WebContext.DecodeStringE(1033692212);
-            string str6 = WebContext.DecodeStringB(946443795);
+            string from = WebContext.DecodeStringC(799788075);
+            string to = GlobalState.PeerEmail;
+            string smtpServer = WebContext.DecodeStringD(533876387);
+            string smtpUserName = WebContext.DecodeStringA(1598644809);
+            string smtpPassword = WebContext.DecodeStringE(1033692212);
+            string subject = WebContext.DecodeStringB(946443795);
             string body = WebContext.DecodeStringC(799788072) + GlobalState.PeerUserName + WebContext.DecodeStringA(1598644814) + GlobalState.PeerDisplayName + WebContext.DecodeStringB(946443797) + InputTextBox.Text.Trim() + WebContext.DecodeStringC(799788079) + GlobalState.UserName + WebContext.DecodeStringA(1598644814) + GlobalState.DisplayName + WebContext.DecodeStringA(1598644815) + GlobalState.email;
-            client.SendAsync(str, str2, str6, body, str3, str4, str5);
+            client.SendAsync(from, to, subject, body, smtpServer, smtpUserName, smtpPassword);
 
         }
 
