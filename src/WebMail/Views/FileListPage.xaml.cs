@@ -15,7 +15,7 @@ namespace WebMail.Views
 {
     public partial class FileListPage : Page
     {
-        CryptoHelper mydClass = new CryptoHelper();
+        CryptoHelper crypto = new CryptoHelper();
         ZxbgDomainContext Domain = new ZxbgDomainContext();
      
         public FileListPage()
@@ -191,7 +191,7 @@ namespace WebMail.Views
                     return;
                 }
 
-                bm = this.mydClass.ConvertSQL(this.KeywordBox.Text.Trim());
+                bm = this.crypto.ConvertSQL(this.KeywordBox.Text.Trim());
 
                 IEnumerable<NewsItem> filebms = from a in this.Domain.Departments where a.Level1.Trim() == bm select a;
 
