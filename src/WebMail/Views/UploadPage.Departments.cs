@@ -69,7 +69,7 @@ namespace WebMail.Views
             {
                 DepartmentList.Clear();
                 IEnumerable<string> strList;
-                strList = domainContext.Users.Select(GetBmValue).Distinct();
+                strList = domainContext.Users.Select(GetDepartment).Distinct();
                 foreach (string s in strList)
                 {
                     DepartmentInfo it = new DepartmentInfo { IsSelected = true, DepartmentName = s };
@@ -90,7 +90,7 @@ namespace WebMail.Views
                     UserMessage.ShowMessageBox(WebContext.DecodeStringD(533876465), WebContext.DecodeStringD(533876391), MessageBoxButton.OK, 987, 1002);
                     return;
                 }
-                strList = domainContext.Users.Where(IsBmMatch).Select(GetBmText).Distinct().Where(s => DepartmentList.All(listed => listed.DepartmentName != s));
+                strList = domainContext.Users.Where(IsInSummaryCombo).Select(GetDepartment).Distinct().Where(s => DepartmentList.All(listed => listed.DepartmentName != s));
                 if (FilterRadio.IsChecked ?? false)
                 {
                     foreach (string s in strList)

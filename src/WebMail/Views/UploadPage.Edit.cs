@@ -24,7 +24,7 @@ namespace WebMail.Views
                 try
                 {
                     //载入上传文件的名及文件地址
-                    IEnumerable<UploadedFile2> items = domainContext.PublicAllocations.Where(IsIdMatch);
+                    IEnumerable<UploadedFile2> items = domainContext.PublicAllocations.Where(IsChosenInSourceCombo);
                     string[] name = items.First().OriginalFileName.Split('|');
                     string[] file = items.First().fileurl.Split('|');
 

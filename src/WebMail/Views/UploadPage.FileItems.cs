@@ -20,7 +20,7 @@ namespace WebMail.Views
             try
             {
                 this.UserList.Clear();
-                IEnumerable<WebMail.Web.UserProfile> users = domainContext.Users.Where(HasSfxkValue);
+                IEnumerable<WebMail.Web.UserProfile> users = domainContext.Users.Where(IsActiveUser);
                 foreach (WebMail.Web.UserProfile user in users)
                 {
                     WebGarnetra.UserProfile item = new WebGarnetra.UserProfile();

@@ -35,7 +35,7 @@ namespace WebMail.Views
 
             try
             {
-                var list = domainContext.Users.OrderBy(DecodeBmPath).Select(GetBm);
+                var list = domainContext.Users.OrderBy(GetDepartmentPrefix).Select(GetDepartment);
 
                 var blist = list.Distinct();
                 ListCombo.Items.Clear();
@@ -87,7 +87,7 @@ namespace WebMail.Views
 
             try
             {
-                var list = domainContext.PublicClassifications.Where(HasFlsm).Select(GetFlsm);
+                var list = domainContext.PublicClassifications.Where(HasCategoryCode).Select(GetCategoryCode);
 
                 CategoryBox.Items.Clear();
 
@@ -104,7 +104,7 @@ namespace WebMail.Views
 
             try
             {
-                var list = domainContext.PublicClassifications.Where(IsFlsmPresent);
+                var list = domainContext.PublicClassifications.Where(HasCategoryCode);
 
                 RecordCombo.Items.Clear();
 
@@ -125,7 +125,7 @@ namespace WebMail.Views
 
             try
             {
-                var list = domainContext.PublicClassifications.Where(IsFlsmSet);
+                var list = domainContext.PublicClassifications.Where(HasCategoryCode);
 
                 GyflCombo.Items.Clear();
 
@@ -174,7 +174,7 @@ namespace WebMail.Views
                     MessageBox.Show("您无权查看其他工作站的用户", "提示", MessageBoxButton.OK);
                     return;
                 }
-                yhs = domainContext.Users.Where(IsUploadAllowed).Where(s => UserList.All(listed => listed.UserName != s.UserName));
+                yhs = domainContext.Users.Where(IsActiveInListCombo).Where(s => UserList.All(listed => listed.UserName != s.UserName));
 
                 if (IncludeAllRadio.IsChecked == true)
                 {

@@ -26,7 +26,7 @@ namespace WebMail.Views
                 }
                 else
                 {
-                    query = domainContext.Users.Where(IsBmMatchAlt).Select(GetBmRaw).Distinct().Where(td => DepartmentList.All(listed => listed.DepartmentName != td));
+                    query = domainContext.Users.Where(IsInDepartmentCombo).Select(GetDepartment).Distinct().Where(td => DepartmentList.All(listed => listed.DepartmentName != td));
                 }
                 if (SelectedDepartmentRadio.IsChecked == true)
                 {
@@ -64,7 +64,7 @@ namespace WebMail.Views
             try
             {
                 DepartmentList.Clear();
-                IEnumerable<string> query = domainContext.Users.Select(GetBmSource).Distinct();
+                IEnumerable<string> query = domainContext.Users.Select(GetDepartment).Distinct();
 
                 DepartmentInfo lm;
                 foreach (string td in query)

@@ -43,8 +43,8 @@ namespace WebMail.Views
 
             try
             {
-                var users = UserList.Where(IsSqSet);
-                var departments = DepartmentList.Where(IsSqBmSet);
+                var users = UserList.Where(IsSelectedUser);
+                var departments = DepartmentList.Where(IsSelectedDepartment);
                 if (users.Count() == 0 && departments.Count() == 0)
                 {
                     MessageBox.Show(WebContext.DecodeStringC(799788053), WebContext.DecodeStringC(799788078), MessageBoxButton.OK);
@@ -72,7 +72,7 @@ namespace WebMail.Views
 
             try
             {
-                int categoryId = domainContext.gyfls.Where(IsFlsmMatchAlt).Select(GetFileId).First();
+                int categoryId = domainContext.gyfls.Where(IsChosenInCategoryBox).Select(GetCategoryId).First();
                 typeText = uploadTypeLabel.Text.Trim();
                 departmentText = departmentLabel.Text.Trim();
 
@@ -183,11 +183,11 @@ namespace WebMail.Views
                     fileNames = fileNames.Remove(fileNames.LastIndexOf(WebContext.DecodeStringC(799788085)));
                     fileUrls = fileUrls.Remove(fileUrls.LastIndexOf(WebContext.DecodeStringB(946443830)));
 
-                    foreach (var user in UserList.Where(IsSqActive))
+                    foreach (var user in UserList.Where(IsSelectedUser))
                     {
                         uploaders = string.Concat(new string[] { uploaders, user.UserName, WebContext.DecodeStringE(1033692173), user.DisplayName, WebContext.DecodeStringE(1033692201) });
                     }
-                    foreach (DepartmentInfo department in DepartmentList.Where(IsSqBmActive))
+                    foreach (DepartmentInfo department in DepartmentList.Where(IsSelectedDepartment))
                     {
                         uploaders = uploaders + department.DepartmentName + WebContext.DecodeStringE(1033692201);
                     }

@@ -140,28 +140,28 @@ namespace WebMail.Views
 				if (filter.YearText == WebContext.DecodeStringE(1033692284))
 				{
 					if (partCount == 1)
-						files = domainContext.gyzyfbs.Where(filter.MatchesNumber).OrderByDescending(GetReviewFlag).ThenByDescending(GetSubmitTime1);
+						files = domainContext.gyzyfbs.Where(filter.MatchesNumber).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 2)
-						files = domainContext.gyzyfbs.Where(filter.ContainsSecondPart).OrderByDescending(GetReviewFlag1).ThenByDescending(GetSubmitTime2);
+						files = domainContext.gyzyfbs.Where(filter.ContainsSecondPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 3)
-						files = domainContext.gyzyfbs.Where(filter.ContainsThirdPart).OrderByDescending(GetReviewFlag2).ThenByDescending(GetSubmitTime3);
+						files = domainContext.gyzyfbs.Where(filter.ContainsThirdPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 4)
-						files = domainContext.gyzyfbs.Where(filter.ContainsFourthPart).OrderByDescending(GetReviewFlag3).ThenByDescending(GetSubmitTime4);
+						files = domainContext.gyzyfbs.Where(filter.ContainsFourthPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount >= 5)
-						files = domainContext.gyzyfbs.Where(filter.ContainsFifthPart).OrderByDescending(GetReviewFlag4).ThenByDescending(GetSubmitTime5);
+						files = domainContext.gyzyfbs.Where(filter.ContainsFifthPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 				}
 				else
 				{
 					if (partCount == 1)
-						files = domainContext.gyzyfbs.Where(filter.MatchesDateComponent).OrderByDescending(GetReviewFlag5).ThenByDescending(GetSubmitTime6);
+						files = domainContext.gyzyfbs.Where(filter.MatchesDateComponent).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 2)
-						files = domainContext.gyzyfbs.Where(filter.MatchesYear).OrderByDescending(GetReviewFlag6).ThenByDescending(GetSubmitTime7);
+						files = domainContext.gyzyfbs.Where(filter.MatchesYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 3)
-						files = domainContext.gyzyfbs.Where(filter.MatchesPrimaryRule).OrderByDescending(GetReviewFlag7).ThenByDescending(GetSubmitTime8);
+						files = domainContext.gyzyfbs.Where(filter.MatchesPrimaryRule).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 4)
-						files = domainContext.gyzyfbs.Where(filter.MatchesSecondaryRule).OrderByDescending(GetReviewFlag8).ThenByDescending(GetSubmitTime9);
+						files = domainContext.gyzyfbs.Where(filter.MatchesSecondaryRule).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount >= 5)
-						files = domainContext.gyzyfbs.Where(filter.MatchesTertiaryRule).OrderByDescending(GetReviewFlag9).ThenByDescending(GetSubmitTime10);
+						files = domainContext.gyzyfbs.Where(filter.MatchesTertiaryRule).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 				}
 
 				if (files.Count() <= 0)

@@ -14,7 +14,7 @@ namespace WebMail.Views
             try
             {
                 signPanel.Visibility = Visibility.Visible;
-                IEnumerable<FileCategory> categories = domainContext.gyfls.Where(IsFlsmMatchSecond);
+                IEnumerable<FileCategory> categories = domainContext.gyfls.Where(IsChosenInRecordCombo);
                 if (categories.Count() <= 0)
                 {
                     signPanel.Visibility = Visibility.Collapsed;

@@ -211,7 +211,7 @@ namespace WebMail.Views
                 string userKey = GlobalState.UserName + WebContext.DecodeStringC(799788048) + GlobalState.DisplayName;
                 bool matched = false;
                 string[] parts = currentFolder2.Split(new char[] { '|' });
-                IEnumerable<string> hits = parts.Where(IsSsbmMatch);
+                IEnumerable<string> hits = parts.Where(IsOwnDepartment);
                 if (hits.Count() > 0)
                 {
                     matched = true;
@@ -276,7 +276,7 @@ namespace WebMail.Views
                 }
 
                 SourceCombo.Items.Clear();
-                foreach (UploadedFile2 file in domainContext.gyzyfbs.Where(filter.MatchesTarget).OrderByDescending(GetSubmitTime))
+                foreach (UploadedFile2 file in domainContext.gyzyfbs.Where(filter.MatchesTarget).OrderByDescending(GetUploadTime))
                 {
                     TextBlock item = new TextBlock();
                     item.FontSize = 12;

@@ -17,7 +17,7 @@ namespace WebMail.Views
             try
             {
                 this.ButtonPanel.Visibility = Visibility.Visible;
-                IEnumerable<FileCategory> source = this.domainContext.gyfls.Where<FileCategory>(this.IsFlsmMatch);
+                IEnumerable<FileCategory> source = this.domainContext.gyfls.Where<FileCategory>(this.IsChosenInCategoryBox);
                 if (source.Count<FileCategory>() <= 0)
                 {
                     this.ButtonPanel.Visibility = Visibility.Collapsed;

@@ -55,8 +55,8 @@ namespace WebMail.Views
             #region 授权用户和部门核对
             try
             {
-                users = UserList.Where(IsSqEnabled);
-                departments = DepartmentList.Where(IsSqBmEnabled);
+                users = UserList.Where(IsSelectedUser);
+                departments = DepartmentList.Where(IsSelectedDepartment);
                 if (users.Count() == 0 && departments.Count() == 0)
                 {
                     UserMessage.ShowMessageBox(WebContext.DecodeStringA(1598644736), WebContext.DecodeStringA(1598644808), MessageBoxButton.OK, 499, 450);
@@ -200,7 +200,7 @@ namespace WebMail.Views
                     fileNames = TrimStringAt(fileNames, FileDeleteResponseBody.FindLastIndex(fileNames, WebContext.DecodeStringD(533876362), 732, 758), 155, 134);
                     fileUrls = TrimStringAt(fileUrls, FileDeleteResponseBody.FindLastIndex(fileUrls, WebContext.DecodeStringA(1598644843), 15, 37), 535, 522);
 
-                    users = UserList.Where(IsSqVisible);
+                    users = UserList.Where(IsSelectedUser);
                     foreach (var user in users)
                     {
                         uploaders = IsFileexcistResponse.JoinStrings(new string[]
@@ -212,7 +212,7 @@ namespace WebMail.Views
                             WebContext.DecodeStringB(946443830)
                         }, 504, 468);
                     }
-                    departments = DepartmentList.Where(IsSqBmVisible);
+                    departments = DepartmentList.Where(IsSelectedDepartment);
                     foreach (DepartmentInfo department in departments)
                     {
                         uploaders = CryptoHelper.ConcatThree(uploaders, department.DepartmentName, WebContext.DecodeStringB(946443830), 398, 427);
@@ -227,7 +227,7 @@ namespace WebMail.Views
                 #region 入库文件信息
                 try
                 {
-                    IEnumerable<UploadedFile2> files = domainContext.gyzyfbs.Where(IsIdMatchAlt);
+                    IEnumerable<UploadedFile2> files = domainContext.gyzyfbs.Where(IsChosenInSourceCombo);
                     if (files.First().ReviewerName != null)
                     {
                         MessageBoxResult result = UserMessage.ShowMessageBox(WebContext.DecodeStringA(1598644742), WebContext.DecodeStringA(1598644808), MessageBoxButton.OKCancel, 925, 940);
