@@ -10,12 +10,7 @@ namespace WebMail.Views
 {
     public partial class UploadPage : Page
     {
-        private static bool IsFlagSet(UserProfile user)
-        {
-            return user.IsActive == true;
-        }
-
-        private bool ValidateTextBlock(UserProfile user)
+        private bool IsActiveInFilterCombo(UserProfile user)
         {
             TextBlock selected = (TextBlock)FileListPage2.GetSelectedItemValue(FilterComboBox, 843, 818);
             return IndentifyCodeClass.AreCodesEqual(user.Department, UploadFileInfo.GetText(selected, 530, 569), 291, 279)
@@ -63,45 +58,45 @@ namespace WebMail.Views
 
             public string PipeValues;
 
-            public int Number;
+            public int ExpectedCategoryId;
 
             public MessageFilter()
             {
             }
 
-            public bool MatchesNumber(UploadedFile2 file)
+            public bool MatchesOneToken(UploadedFile2 file)
             {
-                return file.CategoryId == Number && file.IsReviewed == true
+                return file.CategoryId == ExpectedCategoryId && file.IsReviewed == true
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 374, 266), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 411, 511)[0], 603, 577);
             }
 
-            public bool ContainsSecondPart(UploadedFile2 file)
+            public bool MatchesTwoTokens(UploadedFile2 file)
             {
-                return file.CategoryId == Number && file.IsReviewed == true
+                return file.CategoryId == ExpectedCategoryId && file.IsReviewed == true
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 808, 852), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 178, 214)[0], 102, 124)
                     && SendRequestBody.ToLowerText(file.FileDescription, 984, 932).Contains(PipeValues.Split('|')[1]);
             }
 
-            public bool ContainsThirdPart(UploadedFile2 file)
+            public bool MatchesThreeTokens(UploadedFile2 file)
             {
-                return file.CategoryId == Number && file.IsReviewed == true
+                return file.CategoryId == ExpectedCategoryId && file.IsReviewed == true
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 880, 780), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 959, 987)[0], 491, 497)
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 747, 663), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 366, 266)[1], 545, 571)
                     && SendRequestBody.ToLowerText(file.FileDescription, 795, 871).Contains(PipeValues.Split('|')[2]);
             }
 
-            public bool ContainsFourthPart(UploadedFile2 file)
+            public bool MatchesFourTokens(UploadedFile2 file)
             {
-                return file.CategoryId == Number && file.IsReviewed == true
+                return file.CategoryId == ExpectedCategoryId && file.IsReviewed == true
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 554, 598), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 729, 701)[0], 984, 962)
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 597, 553), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 839, 803)[1], 700, 678)
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 114, 14), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 783, 875)[2], 388, 414)
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[3]);
             }
 
-            public bool ContainsFifthPart(UploadedFile2 file)
+            public bool MatchesFiveTokens(UploadedFile2 file)
             {
-                return file.CategoryId == Number && file.IsReviewed == true
+                return file.CategoryId == ExpectedCategoryId && file.IsReviewed == true
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 231, 155), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 1, 101)[0], 246, 236)
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 136, 244), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 796, 888)[1], 627, 617)
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 1, 125), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 938, 974)[2], 893, 871)
@@ -109,9 +104,9 @@ namespace WebMail.Views
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[4]);
             }
 
-            public bool MatchesDateComponent(UploadedFile2 file)
+            public bool MatchesOneTokenAndYear(UploadedFile2 file)
             {
-                if (!(file.CategoryId == Number && file.IsReviewed == true
+                if (!(file.CategoryId == ExpectedCategoryId && file.IsReviewed == true
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 359, 283), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 160, 196)[0], 616, 626)))
                 {
                     return false;
@@ -120,9 +115,9 @@ namespace WebMail.Views
                 return FileCategory.GetYear(ref uploadTime, 491, 433) == Convert.ToInt32(YearText);
             }
 
-            public bool MatchesYear(UploadedFile2 file)
+            public bool MatchesTwoTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == Number && file.IsReviewed == true
+                return file.CategoryId == ExpectedCategoryId && file.IsReviewed == true
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 340, 296), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 60, 88)[0], 508, 486)
                     && FileListPage2.ContainsToken(SendRequestBody.ToLowerText(file.FileDescription, 326, 314), SendResponseBody.SplitText(PipeValues, new[] { '|' }, 328, 300)[1], 106, 112)
                     && file.UploadTime.Value.Year == Convert.ToInt32(YearText);

@@ -85,7 +85,7 @@ namespace WebMail.Views
             try
             {
                 UserList.Clear();
-                IEnumerable<WebMail.Web.UserProfile> query = domainContext.Users.Where(IsFlagSet);
+                IEnumerable<WebMail.Web.UserProfile> query = domainContext.Users.Where(IsActiveUser);
 
                 WebGarnetra.UserProfile lyh;
                 foreach (WebMail.Web.UserProfile td in query)
@@ -113,7 +113,7 @@ namespace WebMail.Views
                 }
                 else
                 {
-                    query = domainContext.Users.Where(ValidateTextBlock).Where(td => UserList.All(listed => listed.UserName != td.UserName));
+                    query = domainContext.Users.Where(IsActiveInFilterCombo).Where(td => UserList.All(listed => listed.UserName != td.UserName));
                 }
                 if (SelectedUserRadio.IsChecked == true)
                 {

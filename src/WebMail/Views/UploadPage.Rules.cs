@@ -13,9 +13,9 @@ namespace WebMail.Views
     {
         private sealed partial class MessageFilter
         {
-            public bool MatchesPrimaryRule(UploadedFile2 file)
+            public bool MatchesThreeTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == Number
+                return file.CategoryId == ExpectedCategoryId
                     && file.IsReviewed == true
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[1])
@@ -23,9 +23,9 @@ namespace WebMail.Views
                     && file.UploadTime.Value.Year == Convert.ToInt32(YearText);
             }
 
-            public bool MatchesSecondaryRule(UploadedFile2 file)
+            public bool MatchesFourTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == Number
+                return file.CategoryId == ExpectedCategoryId
                     && file.IsReviewed == true
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[1])
@@ -34,9 +34,9 @@ namespace WebMail.Views
                     && file.UploadTime.Value.Year == Convert.ToInt32(YearText);
             }
 
-            public bool MatchesTertiaryRule(UploadedFile2 file)
+            public bool MatchesFiveTokensAndYear(UploadedFile2 file)
             {
-                return file.CategoryId == Number
+                return file.CategoryId == ExpectedCategoryId
                     && file.IsReviewed == true
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[0])
                     && file.FileDescription.ToLower().Contains(PipeValues.Split('|')[1])

@@ -127,7 +127,7 @@ namespace WebMail.Views
 					sizeValue
 				});
 				filter.PipeValues = WebContext.DecodeStringB(946443804);
-				filter.Number = (int)((TextBlock)RecordCombo.SelectedItem).DataContext;
+				filter.ExpectedCategoryId = (int)((TextBlock)RecordCombo.SelectedItem).DataContext;
 				foreach (string part in combined.Split(new char[] { '|' }))
 				{
 					if (part != WebContext.DecodeStringC(799788129))
@@ -140,28 +140,28 @@ namespace WebMail.Views
 				if (filter.YearText == WebContext.DecodeStringE(1033692284))
 				{
 					if (partCount == 1)
-						files = domainContext.gyzyfbs.Where(filter.MatchesNumber).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesOneToken).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 2)
-						files = domainContext.gyzyfbs.Where(filter.ContainsSecondPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesTwoTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 3)
-						files = domainContext.gyzyfbs.Where(filter.ContainsThirdPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesThreeTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 4)
-						files = domainContext.gyzyfbs.Where(filter.ContainsFourthPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesFourTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount >= 5)
-						files = domainContext.gyzyfbs.Where(filter.ContainsFifthPart).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesFiveTokens).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 				}
 				else
 				{
 					if (partCount == 1)
-						files = domainContext.gyzyfbs.Where(filter.MatchesDateComponent).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesOneTokenAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 2)
-						files = domainContext.gyzyfbs.Where(filter.MatchesYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesTwoTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 3)
-						files = domainContext.gyzyfbs.Where(filter.MatchesPrimaryRule).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesThreeTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount == 4)
-						files = domainContext.gyzyfbs.Where(filter.MatchesSecondaryRule).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesFourTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 					else if (partCount >= 5)
-						files = domainContext.gyzyfbs.Where(filter.MatchesTertiaryRule).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
+						files = domainContext.gyzyfbs.Where(filter.MatchesFiveTokensAndYear).OrderByDescending(GetIsReviewed).ThenByDescending(GetUploadTime);
 				}
 
 				if (files.Count() <= 0)
