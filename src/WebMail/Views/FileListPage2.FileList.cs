@@ -13,12 +13,12 @@ namespace WebMail.Views
         /// <summary>
         /// 读取数据类
         /// </summary>
-        private void LoadFileList(int tlb, IEnumerable<UploadedFile2> oi, string ui)
+        private void LoadFileList(int columnCount, IEnumerable<UploadedFile2> files, string columnTitles)
         {
           
             try
             {
-                string[] pm = ui.Replace(WebContext.DecodeStringD(533876432), WebContext.DecodeStringD(533876453)).Trim().Split(' ');
+                string[] pm = columnTitles.Replace(WebContext.DecodeStringD(533876432), WebContext.DecodeStringD(533876453)).Trim().Split(' ');
                 switch (pm.Length)
                 {
                     case 1:
@@ -41,10 +41,10 @@ namespace WebMail.Views
                         break;
                 }
 
-                switch (tlb)
+                switch (columnCount)
                 {
                     case 1:
-                        foreach (UploadedFile2 i3 in oi)
+                        foreach (UploadedFile2 i3 in files)
                         {
                             FileRecord zy = new FileRecord();
                             zy.Title = i3.FileDescription.Split('|')[0];
@@ -61,7 +61,7 @@ namespace WebMail.Views
                         }
                         break;
                     case 2:
-                        foreach (UploadedFile2 i3 in oi)
+                        foreach (UploadedFile2 i3 in files)
                         {
                             FileRecord zy = new FileRecord();
                             zy.Title = i3.FileDescription.Split('|')[0];
@@ -79,7 +79,7 @@ namespace WebMail.Views
                         }
                         break;
                     case 3:
-                        foreach (UploadedFile2 i3 in oi)
+                        foreach (UploadedFile2 i3 in files)
                         {
                             FileRecord zy = new FileRecord();
 
@@ -99,7 +99,7 @@ namespace WebMail.Views
                         }
                         break;
                     case 4:
-                        foreach (UploadedFile2 i3 in oi)
+                        foreach (UploadedFile2 i3 in files)
                         {
                             FileRecord zy = new FileRecord();
                             zy.Title = i3.FileDescription.Split('|')[0];
@@ -119,7 +119,7 @@ namespace WebMail.Views
                         }
                         break;
                     case 5:
-                        foreach (UploadedFile2 i3 in oi)
+                        foreach (UploadedFile2 i3 in files)
                         {
                             FileRecord zy = new FileRecord();
                             zy.Title = i3.FileDescription.Split('|')[0];
@@ -149,11 +149,11 @@ namespace WebMail.Views
                 itemListView.Refresh();
                 fileGrid.ItemsSource = itemListView;
                 HistoryPager.Source = itemListView;
-                switch (tlb)
+                switch (columnCount)
                 {
                     case 1:
                         //显示某几列
-                        fileGrid.Columns[0].Width = new DataGridLength(528d / tlb);
+                        fileGrid.Columns[0].Width = new DataGridLength(528d / columnCount);
                         fileGrid.Columns[0].Visibility = Visibility.Visible;
                         fileGrid.Columns[1].Visibility = Visibility.Collapsed;
                         fileGrid.Columns[2].Visibility = Visibility.Collapsed;
@@ -162,8 +162,8 @@ namespace WebMail.Views
                         break;
                     case 2:
                         //显示某几列
-                        fileGrid.Columns[0].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[1].Width = new DataGridLength(528d / tlb);
+                        fileGrid.Columns[0].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[1].Width = new DataGridLength(528d / columnCount);
                         fileGrid.Columns[0].Visibility = Visibility.Visible;
                         fileGrid.Columns[1].Visibility = Visibility.Visible;
                         fileGrid.Columns[2].Visibility = Visibility.Collapsed;
@@ -172,9 +172,9 @@ namespace WebMail.Views
                         break;
                     case 3:
                         //显示某几列
-                        fileGrid.Columns[0].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[1].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[2].Width = new DataGridLength(528d / tlb);
+                        fileGrid.Columns[0].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[1].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[2].Width = new DataGridLength(528d / columnCount);
                         fileGrid.Columns[0].Visibility = Visibility.Visible;
                         fileGrid.Columns[1].Visibility = Visibility.Visible;
                         fileGrid.Columns[2].Visibility = Visibility.Visible;
@@ -183,10 +183,10 @@ namespace WebMail.Views
                         break;
                     case 4:
                         //显示某几列
-                        fileGrid.Columns[0].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[1].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[2].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[3].Width = new DataGridLength(528d / tlb);
+                        fileGrid.Columns[0].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[1].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[2].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[3].Width = new DataGridLength(528d / columnCount);
                         fileGrid.Columns[0].Visibility = Visibility.Visible;
                         fileGrid.Columns[1].Visibility = Visibility.Visible;
                         fileGrid.Columns[2].Visibility = Visibility.Visible;
@@ -195,11 +195,11 @@ namespace WebMail.Views
                         break;
                     case 5:
                         //显示某几列
-                        fileGrid.Columns[0].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[1].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[2].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[3].Width = new DataGridLength(528d / tlb);
-                        fileGrid.Columns[4].Width = new DataGridLength(528d / tlb);
+                        fileGrid.Columns[0].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[1].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[2].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[3].Width = new DataGridLength(528d / columnCount);
+                        fileGrid.Columns[4].Width = new DataGridLength(528d / columnCount);
                         fileGrid.Columns[0].Visibility = Visibility.Visible;
                         fileGrid.Columns[1].Visibility = Visibility.Visible;
                         fileGrid.Columns[2].Visibility = Visibility.Visible;

@@ -19,11 +19,11 @@ namespace WebMail.Views
 {
     public partial class UploadPage : Page
     {
-        private void LoadFiles(int sss, IEnumerable<UploadedFile2> result1, string name)
+        private void LoadFiles(int columnCount, IEnumerable<UploadedFile2> files, string columnTitles)
         {
             try
             {
-                string[] flmcs = name.Replace(WebContext.DecodeStringC(799788051), WebContext.DecodeStringC(799788048)).Trim().Split(' ');
+                string[] flmcs = columnTitles.Replace(WebContext.DecodeStringC(799788051), WebContext.DecodeStringC(799788048)).Trim().Split(' ');
                 FileDetail flmc;
 
                 if (flmcs.Length == 1)
@@ -67,10 +67,10 @@ namespace WebMail.Views
                     data_bt.Add(flmc);
                 }
 
-                switch (sss) //显示几列
+                switch (columnCount) //显示几列
                 {
                     case 1:
-                        foreach (UploadedFile2 item in result1)
+                        foreach (UploadedFile2 item in files)
                         {
                             FileRecord result = new FileRecord { Title = item.FileDescription.Split('|')[0], Id = item.ID, Owner = item.PublisherId, fileurl = item.fileurl, CategoryId = item.CategoryId, IsApproved = item.IsReviewed, ApproverName = item.ReviewerName, UploadTime = item.UploadTime, UploaderName = item.UploaderName, SourceFileName = item.OriginalFileName, };
                             this.data_zysh.Add(result);
@@ -78,14 +78,14 @@ namespace WebMail.Views
 
                         break;
                     case 2:
-                        foreach (UploadedFile2 item in result1)
+                        foreach (UploadedFile2 item in files)
                         {
                             FileRecord result = new FileRecord { Title = item.FileDescription.Split('|')[0], Category = item.FileDescription.Split('|')[1], Id = item.ID, Owner = item.PublisherId, fileurl = item.fileurl, CategoryId = item.CategoryId, IsApproved = item.IsReviewed, ApproverName = item.ReviewerName, UploadTime = item.UploadTime, UploaderName = item.UploaderName, SourceFileName = item.OriginalFileName, };
                             this.data_zysh.Add(result);
                         }
                         break;
                     case 3:
-                        foreach (UploadedFile2 item in result1)
+                        foreach (UploadedFile2 item in files)
                         {
                             FileRecord result = new FileRecord { Title = item.FileDescription.Split('|')[0], Category = item.FileDescription.Split('|')[1], Remark = item.FileDescription.Split('|')[2], Id = item.ID, Owner = item.PublisherId, fileurl = item.fileurl, CategoryId = item.CategoryId, IsApproved = item.IsReviewed, ApproverName = item.ReviewerName, UploadTime = item.UploadTime, UploaderName = item.UploaderName, SourceFileName = item.OriginalFileName, };
                             this.data_zysh.Add(result);
@@ -93,14 +93,14 @@ namespace WebMail.Views
 
                         break;
                     case 4:
-                        foreach (UploadedFile2 item in result1)
+                        foreach (UploadedFile2 item in files)
                         {
                             FileRecord result = new FileRecord { Title = item.FileDescription.Split('|')[0], Category = item.FileDescription.Split('|')[1], Remark = item.FileDescription.Split('|')[2], Code = item.FileDescription.Split('|')[3], Id = item.ID, Owner = item.PublisherId, fileurl = item.fileurl, CategoryId = item.CategoryId, IsApproved = item.IsReviewed, ApproverName = item.ReviewerName, UploadTime = item.UploadTime, UploaderName = item.UploaderName, SourceFileName = item.OriginalFileName, };
                             this.data_zysh.Add(result);
                         }
                         break;
                     case 5:
-                        foreach (UploadedFile2 item in result1)
+                        foreach (UploadedFile2 item in files)
                         {
                             FileRecord result = new FileRecord { Title = item.FileDescription.Split('|')[0], Category = item.FileDescription.Split('|')[1], Remark = item.FileDescription.Split('|')[2], Code = item.FileDescription.Split('|')[3], Path = item.FileDescription.Split('|')[4], Id = item.ID, Owner = item.PublisherId, fileurl = item.fileurl, CategoryId = item.CategoryId, IsApproved = item.IsReviewed, ApproverName = item.ReviewerName, UploadTime = item.UploadTime, UploaderName = item.UploaderName, SourceFileName = item.OriginalFileName, };
                             this.data_zysh.Add(result);
@@ -115,10 +115,10 @@ namespace WebMail.Views
                 filesView.Refresh();
                 FileGrid.ItemsSource = filesView;
                 FilePager.Source = filesView;
-                switch (sss)
+                switch (columnCount)
                 {
                     case 1:
-                        FileGrid.Columns[0].Width = new DataGridLength(728d / sss);
+                        FileGrid.Columns[0].Width = new DataGridLength(728d / columnCount);
                         FileGrid.Columns[0].Visibility = Visibility.Visible;
                         FileGrid.Columns[1].Visibility = Visibility.Collapsed;
                         FileGrid.Columns[2].Visibility = Visibility.Collapsed;
@@ -126,8 +126,8 @@ namespace WebMail.Views
                         FileGrid.Columns[4].Visibility = Visibility.Collapsed;
                         break;
                     case 2:
-                        FileGrid.Columns[0].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[1].Width = new DataGridLength(728d / sss);
+                        FileGrid.Columns[0].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[1].Width = new DataGridLength(728d / columnCount);
                         FileGrid.Columns[0].Visibility = Visibility.Visible;
                         FileGrid.Columns[1].Visibility = Visibility.Visible;
                         FileGrid.Columns[2].Visibility = Visibility.Collapsed;
@@ -135,9 +135,9 @@ namespace WebMail.Views
                         FileGrid.Columns[4].Visibility = Visibility.Collapsed;
                         break;
                     case 3:
-                        FileGrid.Columns[0].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[1].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[2].Width = new DataGridLength(728d / sss);
+                        FileGrid.Columns[0].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[1].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[2].Width = new DataGridLength(728d / columnCount);
                         FileGrid.Columns[0].Visibility = Visibility.Visible;
                         FileGrid.Columns[1].Visibility = Visibility.Visible;
                         FileGrid.Columns[2].Visibility = Visibility.Visible;
@@ -145,10 +145,10 @@ namespace WebMail.Views
                         FileGrid.Columns[4].Visibility = Visibility.Collapsed;
                         break;
                     case 4:
-                        FileGrid.Columns[0].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[1].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[2].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[3].Width = new DataGridLength(728d / sss);
+                        FileGrid.Columns[0].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[1].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[2].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[3].Width = new DataGridLength(728d / columnCount);
                         FileGrid.Columns[0].Visibility = Visibility.Visible;
                         FileGrid.Columns[1].Visibility = Visibility.Visible;
                         FileGrid.Columns[2].Visibility = Visibility.Visible;
@@ -157,11 +157,11 @@ namespace WebMail.Views
                         break;
                     case 5:
 
-                        FileGrid.Columns[0].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[1].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[2].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[3].Width = new DataGridLength(728d / sss);
-                        FileGrid.Columns[4].Width = new DataGridLength(728d / sss);
+                        FileGrid.Columns[0].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[1].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[2].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[3].Width = new DataGridLength(728d / columnCount);
+                        FileGrid.Columns[4].Width = new DataGridLength(728d / columnCount);
                         FileGrid.Columns[0].Visibility = Visibility.Visible;
                         FileGrid.Columns[1].Visibility = Visibility.Visible;
                         FileGrid.Columns[2].Visibility = Visibility.Visible;
