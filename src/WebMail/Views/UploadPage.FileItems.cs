@@ -68,12 +68,12 @@ namespace WebMail.Views
                 if (dr != MessageBoxResult.OK)
                     return;
                 WebGarnetra.ServiceReference_WebMail.IsFileexcistResponseBody.SetTextBlockText(InfoText, WebGarnetra.WebContext.DecodeStringA(1598644751), 708, 741);
-                string brr = (string)WebMail.Web.UserProfile.GetElementTag(tb, 584, 514);
-                userName = brr;
+                string fileName = (string)WebMail.Web.UserProfile.GetElementTag(tb, 584, 514);
+                userName = fileName;
                 currentFolder = WebGarnetra.ServiceReference_WebMail.SendResponse.TrimText(WebGarnetra.UploadFileInfo.GetText(tb, 433, 410), 670, 676);
                 fileCount = WebMailServiceSoapClient.GetSelectedIndex(FileListBox, 843, 808);
                 mailClient.FileDeleteCompleted += new EventHandler<FileDeleteCompletedEventArgs>(Webmail_FileDeleteCompleted_wjlb);
-                mailClient.FileDeleteAsync(brr);
+                mailClient.FileDeleteAsync(fileName);
             }
             catch
             {

@@ -37,10 +37,10 @@ namespace WebMail.Views
             {
                 var list = domainContext.Users.OrderBy(GetDepartmentPrefix).Select(GetDepartment);
 
-                var blist = list.Distinct();
+                var departments = list.Distinct();
                 ListCombo.Items.Clear();
 
-                foreach (var s in blist)
+                foreach (var s in departments)
                 {
                     TextBlock tb = new TextBlock();
                     tb.FontSize = 12;
@@ -50,7 +50,7 @@ namespace WebMail.Views
 
                 SummaryCombo.Items.Clear();
 
-                foreach (var s in blist)
+                foreach (var s in departments)
                 {
                     TextBlock tb = new TextBlock();
                     tb.FontSize = 12;
@@ -60,7 +60,7 @@ namespace WebMail.Views
 
                 DepartmentComboBox.Items.Clear();
 
-                foreach (var s in blist)
+                foreach (var s in departments)
                 {
                     TextBlock tb = new TextBlock();
                     tb.FontSize = 12;
@@ -71,7 +71,7 @@ namespace WebMail.Views
 
                 FilterComboBox.Items.Clear();
 
-                foreach (var s in blist)
+                foreach (var s in departments)
                 {
                     TextBlock tb = new TextBlock();
                     tb.FontSize = 12;

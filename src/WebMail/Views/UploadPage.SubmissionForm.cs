@@ -23,69 +23,69 @@ namespace WebMail.Views
                     this.ButtonPanel.Visibility = Visibility.Collapsed;
                     return;
                 }
-                string str2 = source.First<FileCategory>().CategoryName.Replace(WebContext.DecodeStringB(946443830), WebContext.DecodeStringB(946443821)).Trim();
-                string str3 = source.First<FileCategory>().CategoryDescription;
-                if (str2.Split(new char[] { ' ' }).Length == 2)
+                string titles = source.First<FileCategory>().CategoryName.Replace(WebContext.DecodeStringB(946443830), WebContext.DecodeStringB(946443821)).Trim();
+                string optionLists = source.First<FileCategory>().CategoryDescription;
+                if (titles.Split(new char[] { ' ' }).Length == 2)
                 {
                     this.uploadTypeLabel.Visibility = Visibility.Visible;
                     this.departmentLabel.Visibility = Visibility.Visible;
                     this.categoryLabel.Visibility = Visibility.Collapsed;
                     this.yearLabel.Visibility = Visibility.Collapsed;
                     this.stageLabel.Visibility = Visibility.Collapsed;
-                    this.uploadTypeLabel.Text = str2.Split(new char[] { ' ' })[0];
-                    this.departmentLabel.Text = str2.Split(new char[] { ' ' })[1];
+                    this.uploadTypeLabel.Text = titles.Split(new char[] { ' ' })[0];
+                    this.departmentLabel.Text = titles.Split(new char[] { ' ' })[1];
                 }
-                else if (str2.Split(new char[] { ' ' }).Length == 3)
+                else if (titles.Split(new char[] { ' ' }).Length == 3)
                 {
                     this.uploadTypeLabel.Visibility = Visibility.Visible;
                     this.departmentLabel.Visibility = Visibility.Visible;
                     this.categoryLabel.Visibility = Visibility.Visible;
                     this.yearLabel.Visibility = Visibility.Collapsed;
                     this.stageLabel.Visibility = Visibility.Collapsed;
-                    this.uploadTypeLabel.Text = str2.Split(new char[] { ' ' })[0];
-                    this.departmentLabel.Text = str2.Split(new char[] { ' ' })[1];
-                    this.categoryLabel.Text = str2.Split(new char[] { ' ' })[2];
+                    this.uploadTypeLabel.Text = titles.Split(new char[] { ' ' })[0];
+                    this.departmentLabel.Text = titles.Split(new char[] { ' ' })[1];
+                    this.categoryLabel.Text = titles.Split(new char[] { ' ' })[2];
                 }
-                else if (str2.Split(new char[] { ' ' }).Length == 4)
+                else if (titles.Split(new char[] { ' ' }).Length == 4)
                 {
                     this.uploadTypeLabel.Visibility = Visibility.Visible;
                     this.departmentLabel.Visibility = Visibility.Visible;
                     this.categoryLabel.Visibility = Visibility.Visible;
                     this.yearLabel.Visibility = Visibility.Visible;
                     this.stageLabel.Visibility = Visibility.Collapsed;
-                    this.uploadTypeLabel.Text = str2.Split(new char[] { ' ' })[0];
-                    this.departmentLabel.Text = str2.Split(new char[] { ' ' })[1];
-                    this.categoryLabel.Text = str2.Split(new char[] { ' ' })[2];
-                    this.yearLabel.Text = str2.Split(new char[] { ' ' })[3];
+                    this.uploadTypeLabel.Text = titles.Split(new char[] { ' ' })[0];
+                    this.departmentLabel.Text = titles.Split(new char[] { ' ' })[1];
+                    this.categoryLabel.Text = titles.Split(new char[] { ' ' })[2];
+                    this.yearLabel.Text = titles.Split(new char[] { ' ' })[3];
                 }
-                else if (str2.Split(new char[] { ' ' }).Length == 5)
+                else if (titles.Split(new char[] { ' ' }).Length == 5)
                 {
                     this.uploadTypeLabel.Visibility = Visibility.Visible;
                     this.departmentLabel.Visibility = Visibility.Visible;
                     this.categoryLabel.Visibility = Visibility.Visible;
                     this.yearLabel.Visibility = Visibility.Visible;
                     this.stageLabel.Visibility = Visibility.Visible;
-                    this.uploadTypeLabel.Text = str2.Split(new char[] { ' ' })[0];
-                    this.departmentLabel.Text = str2.Split(new char[] { ' ' })[1];
-                    this.categoryLabel.Text = str2.Split(new char[] { ' ' })[2];
-                    this.yearLabel.Text = str2.Split(new char[] { ' ' })[3];
-                    this.stageLabel.Text = str2.Split(new char[] { ' ' })[4];
+                    this.uploadTypeLabel.Text = titles.Split(new char[] { ' ' })[0];
+                    this.departmentLabel.Text = titles.Split(new char[] { ' ' })[1];
+                    this.categoryLabel.Text = titles.Split(new char[] { ' ' })[2];
+                    this.yearLabel.Text = titles.Split(new char[] { ' ' })[3];
+                    this.stageLabel.Text = titles.Split(new char[] { ' ' })[4];
                 }
                 try
                 {
                     char[] separator = new char[] { '|' };
-                    string str4 = str3.Split(separator)[0];
-                    if (str4 != WebContext.DecodeStringC(799788048))
+                    string firstOptions = optionLists.Split(separator)[0];
+                    if (firstOptions != WebContext.DecodeStringC(799788048))
                     {
                         this.departmentCombo.Visibility = Visibility.Visible;
                         this.titleTextBox.Visibility = Visibility.Collapsed;
                         this.departmentCombo.Items.Clear();
-                        str4 = str4.Replace(WebContext.DecodeStringD(533876454), WebContext.DecodeStringD(533876453));
-                        str4 = str4.Replace(WebContext.DecodeStringE(1033692172), WebContext.DecodeStringE(1033692173));
-                        str4 = str4.Replace(WebContext.DecodeStringB(946443820), WebContext.DecodeStringB(946443821));
-                        str4 = str4.Replace(WebContext.DecodeStringA(1598644852), WebContext.DecodeStringA(1598644853));
-                        str4 = str4.Trim();
-                        string[] strArray2 = str4.Split(new char[] { ' ' });
+                        firstOptions = firstOptions.Replace(WebContext.DecodeStringD(533876454), WebContext.DecodeStringD(533876453));
+                        firstOptions = firstOptions.Replace(WebContext.DecodeStringE(1033692172), WebContext.DecodeStringE(1033692173));
+                        firstOptions = firstOptions.Replace(WebContext.DecodeStringB(946443820), WebContext.DecodeStringB(946443821));
+                        firstOptions = firstOptions.Replace(WebContext.DecodeStringA(1598644852), WebContext.DecodeStringA(1598644853));
+                        firstOptions = firstOptions.Trim();
+                        string[] strArray2 = firstOptions.Split(new char[] { ' ' });
                         for (int i = 0; i < strArray2.Length; i++)
                         {
                             string nexttitle = strArray2[i];
@@ -109,18 +109,18 @@ namespace WebMail.Views
                 }
                 try
                 {
-                    string str5 = str3.Split(new char[] { '|' })[1];
-                    if (str5 != WebContext.DecodeStringB(946443821))
+                    string secondOptions = optionLists.Split(new char[] { '|' })[1];
+                    if (secondOptions != WebContext.DecodeStringB(946443821))
                     {
                         this.categoryCombo.Visibility = Visibility.Visible;
                         this.codeTextBox.Visibility = Visibility.Collapsed;
                         this.categoryCombo.Items.Clear();
-                        str5 = str5.Replace(WebContext.DecodeStringA(1598644746), WebContext.DecodeStringA(1598644853));
-                        str5 = str5.Replace(WebContext.DecodeStringC(799788049), WebContext.DecodeStringC(799788048));
-                        str5 = str5.Replace(WebContext.DecodeStringD(533876452), WebContext.DecodeStringD(533876453));
-                        str5 = str5.Replace(WebContext.DecodeStringE(1033692174), WebContext.DecodeStringE(1033692173));
-                        str5 = str5.Trim();
-                        string[] strArray5 = str5.Split(new char[] { ' ' });
+                        secondOptions = secondOptions.Replace(WebContext.DecodeStringA(1598644746), WebContext.DecodeStringA(1598644853));
+                        secondOptions = secondOptions.Replace(WebContext.DecodeStringC(799788049), WebContext.DecodeStringC(799788048));
+                        secondOptions = secondOptions.Replace(WebContext.DecodeStringD(533876452), WebContext.DecodeStringD(533876453));
+                        secondOptions = secondOptions.Replace(WebContext.DecodeStringE(1033692174), WebContext.DecodeStringE(1033692173));
+                        secondOptions = secondOptions.Trim();
+                        string[] strArray5 = secondOptions.Split(new char[] { ' ' });
                         for (int i = 0; i < strArray5.Length; i++)
                         {
                             string nextfile = strArray5[i];
@@ -144,18 +144,18 @@ namespace WebMail.Views
                 }
                 try
                 {
-                    string str6 = str3.Split(new char[] { '|' })[2];
-                    if (str6 != WebContext.DecodeStringE(1033692173))
+                    string thirdOptions = optionLists.Split(new char[] { '|' })[2];
+                    if (thirdOptions != WebContext.DecodeStringE(1033692173))
                     {
                         this.yearCombo.Visibility = Visibility.Visible;
                         this.nameTextBox.Visibility = Visibility.Collapsed;
                         this.yearCombo.Items.Clear();
-                        str6 = str6.Replace(WebContext.DecodeStringD(533876454), WebContext.DecodeStringD(533876453));
-                        str6 = str6.Replace(WebContext.DecodeStringB(946443823), WebContext.DecodeStringB(946443821));
-                        str6 = str6.Replace(WebContext.DecodeStringC(799788054), WebContext.DecodeStringC(799788048));
-                        str6 = str6.Replace(WebContext.DecodeStringE(1033692174), WebContext.DecodeStringE(1033692173));
-                        str6 = str6.Trim();
-                        string[] strArray8 = str6.Split(new char[] { ' ' });
+                        thirdOptions = thirdOptions.Replace(WebContext.DecodeStringD(533876454), WebContext.DecodeStringD(533876453));
+                        thirdOptions = thirdOptions.Replace(WebContext.DecodeStringB(946443823), WebContext.DecodeStringB(946443821));
+                        thirdOptions = thirdOptions.Replace(WebContext.DecodeStringC(799788054), WebContext.DecodeStringC(799788048));
+                        thirdOptions = thirdOptions.Replace(WebContext.DecodeStringE(1033692174), WebContext.DecodeStringE(1033692173));
+                        thirdOptions = thirdOptions.Trim();
+                        string[] strArray8 = thirdOptions.Split(new char[] { ' ' });
                         for (int i = 0; i < strArray8.Length; i++)
                         {
                             string nexthost = strArray8[i];
@@ -179,18 +179,18 @@ namespace WebMail.Views
                 }
                 try
                 {
-                    string str7 = str3.Split(new char[] { '|' })[3];
-                    if (str7 != WebContext.DecodeStringA(1598644853))
+                    string fourthOptions = optionLists.Split(new char[] { '|' })[3];
+                    if (fourthOptions != WebContext.DecodeStringA(1598644853))
                     {
                         this.stageCombo.Visibility = Visibility.Visible;
                         this.numberTextBox.Visibility = Visibility.Collapsed;
                         this.stageCombo.Items.Clear();
-                        str7 = str7.Replace(WebContext.DecodeStringB(946443822), WebContext.DecodeStringB(946443821));
-                        str7 = str7.Replace(WebContext.DecodeStringC(799788049), WebContext.DecodeStringC(799788048));
-                        str7 = str7.Replace(WebContext.DecodeStringE(1033692175), WebContext.DecodeStringE(1033692173));
-                        str7 = str7.Replace(WebContext.DecodeStringA(1598644852), WebContext.DecodeStringA(1598644853));
-                        str7 = str7.Trim();
-                        string[] strArray10 = str7.Split(new char[] { ' ' });
+                        fourthOptions = fourthOptions.Replace(WebContext.DecodeStringB(946443822), WebContext.DecodeStringB(946443821));
+                        fourthOptions = fourthOptions.Replace(WebContext.DecodeStringC(799788049), WebContext.DecodeStringC(799788048));
+                        fourthOptions = fourthOptions.Replace(WebContext.DecodeStringE(1033692175), WebContext.DecodeStringE(1033692173));
+                        fourthOptions = fourthOptions.Replace(WebContext.DecodeStringA(1598644852), WebContext.DecodeStringA(1598644853));
+                        fourthOptions = fourthOptions.Trim();
+                        string[] strArray10 = fourthOptions.Split(new char[] { ' ' });
                         for (int i = 0; i < strArray10.Length; i++)
                         {
                             string nextstage = strArray10[i];
@@ -214,18 +214,18 @@ namespace WebMail.Views
                 }
                 try
                 {
-                    string str8 = str3.Split(new char[] { '|' })[4];
-                    if (str8 != WebContext.DecodeStringD(533876453))
+                    string fifthOptions = optionLists.Split(new char[] { '|' })[4];
+                    if (fifthOptions != WebContext.DecodeStringD(533876453))
                     {
                         this.statusCombo.Visibility = Visibility.Visible;
                         this.remarkTextBox.Visibility = Visibility.Collapsed;
                         this.statusCombo.Items.Clear();
-                        str8 = str8.Replace(WebContext.DecodeStringC(799788055), WebContext.DecodeStringC(799788048));
-                        str8 = str8.Replace(WebContext.DecodeStringE(1033692172), WebContext.DecodeStringE(1033692173));
-                        str8 = str8.Replace(WebContext.DecodeStringA(1598644747), WebContext.DecodeStringA(1598644853));
-                        str8 = str8.Replace(WebContext.DecodeStringD(533876459), WebContext.DecodeStringD(533876453));
-                        str8 = str8.Trim();
-                        string[] strArray13 = str8.Split(new char[] { ' ' });
+                        fifthOptions = fifthOptions.Replace(WebContext.DecodeStringC(799788055), WebContext.DecodeStringC(799788048));
+                        fifthOptions = fifthOptions.Replace(WebContext.DecodeStringE(1033692172), WebContext.DecodeStringE(1033692173));
+                        fifthOptions = fifthOptions.Replace(WebContext.DecodeStringA(1598644747), WebContext.DecodeStringA(1598644853));
+                        fifthOptions = fifthOptions.Replace(WebContext.DecodeStringD(533876459), WebContext.DecodeStringD(533876453));
+                        fifthOptions = fifthOptions.Trim();
+                        string[] strArray13 = fifthOptions.Split(new char[] { ' ' });
                         for (int i = 0; i < strArray13.Length; i++)
                         {
                             string nextstatus = strArray13[i];
